@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+	
+public class File_Texts : MonoBehaviour 
+{
+	void Start () 
+	{
+	}
+
+	void Update () 
+	{
+
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Monotouch : MonoBehaviour
+{
+    void Awake()
+    {
+        //Input for mobile.
+        Input.multiTouchEnabled = true;
+    }
+}

@@ -1,0 +1,25 @@
+using LICC;
+using System.Collections.Generic;
+
+public class MultiKeyDictionary<T1, T2, T3> : Dictionary<T1, Dictionary<T2, T3>>
+{
+    public new Dictionary<T2, T3> this[T1 key]
+    {
+        get
+        {
+            if (!this.ContainsKey(key))
+                this.Add(key, new Dictionary<T2, T3>());
+            Dictionary<T2, T3> toReturn;
+            this.TryGetValue(key, out toReturn);
+            return toReturn;
+        }
+    }
+
+    public bool ContainsKey(T1 key1, T2 key2)
+    {
+        Dictionary<T2, T3> val;
+        this.TryGetValue(key1, out val);
+        if (val == null) return false;
+        return val.ContainsKey(key2);
+    }
+}

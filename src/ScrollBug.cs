@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class ScrollBug : MonoBehaviour {
+
+	public void musicas () {
+		MusicButtonPrefab.scrolling = true;
+	}
+}

@@ -1,0 +1,7 @@
+using LICC;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class ScrollerData {
+    public string animalName;
+}

@@ -1,0 +1,64 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class SelectSquareFiles : MonoBehaviour {
+
+    public GameObject Square;
+    public GameObject Chat;
+    public GameObject Icones;
+    public OpenMessenger OP;
+    public BarraOpenFiles BO;
+    public Image iTrash;
+    public File_Path FP;
+    public Color color = new Color(7.9f, 7.9f, 7.94f, 7.07f);
+    public Color color2 = new Color(0, 0, 0);
+
+    public void OnMouseDown()
+    {
+        if (Square != null && iTrash != null)
+        {
+            Square.SetActive(true);
+            iTrash.CrossFadeColor(color, 0.1f, false, true);
+
+        }
+
+        if (BO.Desativar)
+        {
+            Resto();
+            BO.Desativar = false;
+        }
+    }
+
+    public void OnMouseUpAsButton()
+    {
+        BO.Ativar = true;
+        Icones.SetActive(false);
+        FP.Root();
+        FP.Checar();
+    }
+
+    public void OnMouseUp()
+    {
+        if (Square != null && iTrash != null)
+        {
+            Square.SetActive(false);
+            iTrash.CrossFadeColor(color2, 0.1f, false, true);
+        }
+    }
+
+
+    void Resto()
+    {
+        if (Square != null)
+        {
+            Square.SetActive(false);
+        }
+        if (Chat != null)
+        {
+
+        }
+
+        OP.Checagem();
+    }
+
+}
