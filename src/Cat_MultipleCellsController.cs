@@ -26,7 +26,7 @@ public class Cat_MultipleCellsController : MonoBehaviour, IEnhancedScrollerDeleg
     private void LoadData()
     {
         _data = new SmallList<Data>();
-        if (LC.ling == LC.Language.PT)
+        if (LC.ling == LC.Linguas.pt)
         {
         _data.Add(new NewMessageData { falar = LC.Cat[1, 0]});
         }

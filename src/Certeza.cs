@@ -140,7 +140,7 @@ public class Certeza : MonoBehaviour {
 			if(Load_Save.LoadEventos(Messenger_Master.IntraEventos.SenhaRecebida)){
 				senhaField.text = string.Empty;
 				MessengerM.TheEye();
-				MessengerM.Ativarusuario(Messenger_Master.Users.Madd, true, false);
+				MessengerM.Ativarusuario(Messenger_Master.Usuarios.Mad, true, false);
 				ButSim();
 			} else {
 				StartCoroutine(PrepararSenha(true));

@@ -26,7 +26,7 @@ public class Connection_Prefab : MonoBehaviour
 		{
             Alpha(1f, 0.7f);
 			StartCoroutine (Piscar (true, 0.5f));
-			if (LC.ling == File_Home.ListLing.portugues) {
+			if (LC.ling == LC.Linguas.pt) {
 				text.text = LC.CaiuNet [0, 2] + "\n" + LC.CaiuNet [0, 3];
 			} else {
 				text.text = LC.CaiuNet [1, 2] + "\n" + LC.CaiuNet [1, 3];
@@ -81,7 +81,7 @@ public class Connection_Prefab : MonoBehaviour
 	IEnumerator Contagem()
 	{
 		yield return Tempo.S1;
-		if (LC.ling == File_Home.ListLing.portugues) 
+		if (LC.ling == LC.Linguas.pt) 
 		{
 			text.text = LC.CaiuNet [0, 2] + "\n" + LC.CaiuNet [0, 1] + "em 5...";
 			yield return Tempo.S1;

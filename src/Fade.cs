@@ -72,7 +72,7 @@ public class Fade : MonoBehaviour {
 		Ttext.color = fulltext;
 		Ttext2.color = fulltext;
 		StopCoroutine("Fades");
-		if(messenger_master.usuario != Messenger_Master.Users.None){
+		if(messenger_master.usuario != Messenger_Master.Usuarios.None){
 			voltar.OnMouseUpAsButton();
 			AbrirChat();
 		} else if (chatList.activeInHierarchy){

@@ -245,7 +245,7 @@ public class File_Images : MonoBehaviour
 		else if(!File_Master.files[1]) {
 			StartCoroutine(Deletar (File_Master.hellPai, "Vídeo 1", 1, titulo, true));
 		}
-		else if (LC.ling == LC.L.JP){
+		else if (LC.ling == LC.Linguas.pt){
 			var ScenariosPortug= Directory.GetFiles(Application.persistentDataPath);
 			var arquivoPortug = Application.persistentDataPath + "/" + videos[0];
 			if(!ScenariosPortug.Contains(arquivoPortug)){
@@ -267,7 +267,7 @@ public class File_Images : MonoBehaviour
 		else if(!File_Master.files[16]) {
 			StartCoroutine(Deletar (File_Master.hellPai, "Vídeo 2", 16, titulo, true));
 		}
-		else if (LC.ling == LC.L.JP){
+		else if (LC.ling == LC.Linguas.pt){
 			var ScenariosPortug= Directory.GetFiles(Application.persistentDataPath);
 			var arquivoPortug = Application.persistentDataPath + "/" + videos[1];
 			if(!ScenariosPortug.Contains(arquivoPortug)){
@@ -288,7 +288,7 @@ public class File_Images : MonoBehaviour
 		else if(!File_Master.files[10]) {
 			StartCoroutine(Deletar (File_Master.hellPai, "Vídeo 3", 10, titulo, true));
 		}
-		else if (LC.ling == LC.L.JP){
+		else if (LC.ling == LC.Linguas.pt){
 			var ScenariosPortug= Directory.GetFiles(Application.persistentDataPath);
 			var arquivoPortug = Application.persistentDataPath + "/" + videos[2];
 			if(!ScenariosPortug.Contains(arquivoPortug)){
@@ -309,7 +309,7 @@ public class File_Images : MonoBehaviour
 		else if(!File_Master.files[0]) {
 			StartCoroutine(Deletar (File_Master.hellPai, "Vídeo 4", 0, titulo, true));
 		}
-		else if (LC.ling == LC.L.JP){
+		else if (LC.ling == LC.Linguas.pt){
 			var ScenariosPortug= Directory.GetFiles(Application.persistentDataPath);
 			var arquivoPortug = Application.persistentDataPath + "/" + videos[3];
 			if(!ScenariosPortug.Contains(arquivoPortug)){
@@ -363,7 +363,7 @@ public class File_Images : MonoBehaviour
 		yield return new WaitForEndOfFrame ();
 		yield return new WaitForEndOfFrame ();
 		yield return new WaitForEndOfFrame ();
-		if (LC.ling == LC.L.JP) {
+		if (LC.ling == LC.Linguas.pt) {
 			if(qual == "1P.mp4" || qual == "2P.mp4" || qual == "3P.mp4" || qual == "4P.mp4"){
 				qual = Application.persistentDataPath + "/" + qual;
 			}

@@ -46,7 +46,7 @@ public class File_Path : MonoBehaviour
 		File_Master.gamePai.SetActive(false);
 		local = Pasta.Root;
 		SetBarActive(false);
-		path.text = LC.Pastas[LC.ling, 0];
+		path.text = LC.Pastas[(int)LC.ling, 0];
 		Checar();
 	}
 
@@ -56,13 +56,13 @@ public class File_Path : MonoBehaviour
 	IEnumerator NovaPasta() {
 		if(File_Master.trash) {
 			File_Master.FI.certeza.SetActive(true);
-			File_Master.FI.Certeza.MostrarAviso(LC.Aviso[LC.ling, 3],false,false,true,false,false);
+			File_Master.FI.Certeza.MostrarAviso(LC.Aviso[(int)LC.ling, 3],false,false,true,false,false);
 			File_Master.FI.File_trash.OnMouseUpAsButton();
 		}
 		else {
 			if(!Load_Save.LoadSenha()) {
 				File_Master.FI.certeza.SetActive(true);
-				File_Master.FI.Certeza.MostrarAviso(LC.Senha[LC.ling, 2], false, false, false, true, false);
+				File_Master.FI.Certeza.MostrarAviso(LC.Senha[(int)LC.ling, 2], false, false, false, true, false);
 				yield return StartCoroutine(File_Master.FI.Wait());
 				if(!File_Master.FI.manterComoEsta) {
 					Load_Save.SaveSenha();
@@ -70,7 +70,7 @@ public class File_Path : MonoBehaviour
 					File_Master.novaPai.SetActive(true);
 					local = Pasta.NovaPasta;
 					SetBarActive(true);
-					path.text = LC.Pastas[LC.ling, 1];
+					path.text = LC.Pastas[(int)LC.ling, 1];
 					Checar();
 				}
 			}
@@ -79,7 +79,7 @@ public class File_Path : MonoBehaviour
 				File_Master.novaPai.SetActive(true);
 				local = Pasta.NovaPasta;
 				SetBarActive(true);
-				path.text = LC.Pastas[LC.ling, 1];
+				path.text = LC.Pastas[(int)LC.ling, 1];
 				Checar();
 			}
 		}
@@ -88,7 +88,7 @@ public class File_Path : MonoBehaviour
 	public void LoopanicBut(){
 		if(File_Master.trash) {
 			File_Master.FI.certeza.SetActive(true);
-			File_Master.FI.Certeza.MostrarAviso(LC.Aviso[LC.ling, 4],false,false,true,false,false);
+			File_Master.FI.Certeza.MostrarAviso(LC.Aviso[(int)LC.ling, 4],false,false,true,false,false);
 			File_Master.FI.File_trash.OnMouseUpAsButton();
 		}
 		else {
@@ -107,7 +107,7 @@ public class File_Path : MonoBehaviour
 	IEnumerator Game_Numerator() {
 		if(File_Master.trash) {
 			File_Master.FI.certeza.SetActive(true);
-			File_Master.FI.Certeza.MostrarAviso(LC.Aviso[LC.ling, 3],false,false,true,false,false);
+			File_Master.FI.Certeza.MostrarAviso(LC.Aviso[(int)LC.ling, 3],false,false,true,false,false);
 			File_Master.FI.File_trash.OnMouseUpAsButton();
 		}
 		else {
@@ -120,7 +120,7 @@ public class File_Path : MonoBehaviour
 					File_Master.loopPai.SetActive(false);
 					File_Master.gamePai.SetActive(true);
 					local = Pasta.Game;
-					path.text = "Loopanic/" + LC.Pastas[LC.ling, 2];
+					path.text = "Loopanic/" + LC.Pastas[(int)LC.ling, 2];
 					Checar();
 				}
 			}
@@ -128,7 +128,7 @@ public class File_Path : MonoBehaviour
 				File_Master.loopPai.SetActive(false);
 				File_Master.gamePai.SetActive(true);
 				local = Pasta.Game;
-				path.text = "Loopanic/" + LC.Pastas[LC.ling, 2];
+				path.text = "Loopanic/" + LC.Pastas[(int)LC.ling, 2];
 				Checar();
 			}
 		}

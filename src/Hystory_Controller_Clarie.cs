@@ -1765,7 +1765,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                     GlitchEffect gl = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<GlitchEffect>();
 
                     TheEnd end = GameObject.FindGameObjectWithTag("EventS").GetComponent<TheEnd>();
-                    end.final.text = LC.OFim[LC.ling, 0];
+                    end.final.text = LC.OFim[(int)LC.ling, 0];
                     gl.enabled = true;
                     gl.intensity = 4F;
                     yield return StartCoroutine(MusicGlitch(2.5f, 10));
@@ -1932,7 +1932,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                     GlitchEffect gl = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<GlitchEffect>();
 
                     TheEnd end = GameObject.FindGameObjectWithTag("EventS").GetComponent<TheEnd>();
-                    end.final.text = LC.OFim[LC.ling, 1];
+                    end.final.text = LC.OFim[(int)LC.ling, 1];
                     gl.enabled = true;
                     gl.intensity = 4F;
                     yield return StartCoroutine(MusicGlitch(2.5f, 10));

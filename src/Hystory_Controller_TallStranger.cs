@@ -949,7 +949,7 @@ public class Hystory_Controller_TallStranger : MonoBehaviour
                     eventos_bool[((int)Eventos.OFF28)] = true;
                 }
 
-                messengerMaster.Ativarusuario(Messenger_Master.Users.Foster, false, true);
+                messengerMaster.Ativarusuario(Messenger_Master.Usuarios.Foster, false, true);
                 tall_path[progressSave] = 1;
             }
             else if (key.StartsWith("29X") || key.StartsWith("Tal_29X"))

@@ -32,7 +32,7 @@ public class Mad_MultipleCellsController : MonoBehaviour, IEnhancedScrollerDeleg
 		// create some data
 		_data = new EnhancedUI.SmallList<Data>();
 
-        _data.Add(new NewMessageData() { falar = LC.NovaMensagem[LC.ling, 2] });
+        _data.Add(new NewMessageData() { falar = LC.NovaMensagem[(int)LC.ling, 2] });
     }
 	
 	#region EnhancedScroller Handlers

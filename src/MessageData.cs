@@ -4,7 +4,7 @@ using UnityEngine;
 [Serializable]
 public class MessageData : Data
 {
-	public string box;
+	public string fala;
 
 	public MessageData ()
 	{
@@ -39,6 +39,7 @@ public class EscrevendoDataEN : Data
 public class MessageData1 : Data
 {
 	public string falar;
+	public bool ffade;
 
 	public MessageData1 ()
 	{
@@ -157,7 +158,7 @@ public class FadeMessageData10 : Data
 [Serializable]
 public class MessageData2 : Data
 {
-	public string box;
+	public string fala;
 
 	public MessageData2 ()
 	{
@@ -167,7 +168,7 @@ public class MessageData2 : Data
 [Serializable]
 public class MessageData3 : Data
 {
-	public string box;
+	public string fala;
 
 	public MessageData3 ()
 	{
@@ -177,7 +178,7 @@ public class MessageData3 : Data
 [Serializable]
 public class MessageData4 : Data
 {
-	public string box;
+	public string fala;
 
 	public MessageData4 ()
 	{
@@ -187,7 +188,7 @@ public class MessageData4 : Data
 [Serializable]
 public class MessageData5 : Data
 {
-	public string box;
+	public string fala;
 
 	public MessageData5 ()
 	{
@@ -197,7 +198,7 @@ public class MessageData5 : Data
 [Serializable]
 public class MessageData6 : Data
 {
-	public string box;
+	public string fala;
 
 	public MessageData6 ()
 	{
@@ -207,7 +208,7 @@ public class MessageData6 : Data
 [Serializable]
 public class MessageData7 : Data
 {
-	public string box;
+	public string fala;
 
 	public MessageData7 ()
 	{
@@ -217,7 +218,7 @@ public class MessageData7 : Data
 [Serializable]
 public class MessageData8 : Data
 {
-	public string box;
+	public string fala;
 
 	public MessageData8 ()
 	{
@@ -227,7 +228,7 @@ public class MessageData8 : Data
 [Serializable]
 public class MessageData9 : Data
 {
-	public string box;
+	public string fala;
 
 	public MessageData9 ()
 	{
@@ -237,7 +238,7 @@ public class MessageData9 : Data
 [Serializable]
 public class MessageData10 : Data
 {
-	public string box;
+	public string fala;
 
 	public MessageData10 ()
 	{

@@ -40,7 +40,7 @@ public class Police_MultipleCellsController : MonoBehaviour, IEnhancedScrollerDe
         #region NovaMensagem
         _data.Add(new NewMessageData
         {
-            falar = LC.NovaMensagem[LC.ling, 2]
+            falar = LC.NovaMensagem[(int)LC.ling, 2]
         });
         #endregion
     }

@@ -31,7 +31,7 @@ public class Tall_MultipleCellsController : MonoBehaviour, IEnhancedScrollerDele
 	{
 		_data = new SmallList<Data> ();
 
-		_data.Add (new NewMessageData{ falar = LC.NovaMensagem [LC.ling, 2] });
+		_data.Add (new NewMessageData{ falar = LC.NovaMensagem [(int)LC.ling, 2] });
 	}
 
 	#region EnhancedScroller Handlers

@@ -1,0 +1,26 @@
+using UnityEngine;
+
+//As opções: marca como aberta (como o BarraOpenFiles) e mostra uma página de cada vez
+public class BarraOpenSettings : MonoBehaviour
+{
+    public bool Ativar;
+    public bool Desativar;
+    public GameObject[] paginas;
+
+    void Update()
+    {
+        if (Ativar)
+        {
+            Ativar = false;
+            Desativar = true;
+        }
+    }
+
+    public void Abrir(int i)
+    {
+        for (int j = 0; j < paginas.Length; j++)
+        {
+            paginas[j].SetActive(j == i);
+        }
+    }
+}

@@ -1,0 +1,4 @@
+//A história de CatWhisper
+public class Hystory_Controller_CatWhisper : Hystory_Controller
+{
+}

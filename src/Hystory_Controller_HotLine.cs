@@ -1,0 +1,4 @@
+//A história de HotLine
+public class Hystory_Controller_HotLine : Hystory_Controller
+{
+}

@@ -1,0 +1,4 @@
+//A história de Maddison
+public class Hystory_Controller_Maddison : Hystory_Controller
+{
+}

@@ -1,0 +1,4 @@
+//A história de Police
+public class Hystory_Controller_Police : Hystory_Controller
+{
+}

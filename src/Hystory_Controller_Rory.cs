@@ -1,0 +1,4 @@
+//A história de Rory
+public class Hystory_Controller_Rory : Hystory_Controller
+{
+}
