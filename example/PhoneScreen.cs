@@ -1,0 +1,135 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using StandIn;
+using UnityEngine;
+using UnityEngine.UI;
+
+// What the player sees: the active objects' texts and pictures, indented by hierarchy. A disabled Canvas draws nothing
+// under it. "*" marks what can be clicked.
+public static class PhoneScreen
+{
+    static int movies;
+
+    public static string Text()
+    {
+        StringBuilder screen = new StringBuilder();
+        foreach (GameObject root in Runtime.Roots)
+        {
+            Print(root, 0, screen);
+        }
+        if (UnityEngine.Screen.orientation != ScreenOrientation.Portrait)
+        {
+            screen.AppendLine("(screen turned: " + UnityEngine.Screen.orientation + ")");
+        }
+        for (; movies < Handheld.PlayedMovies.Count; movies++)
+        {
+            screen.AppendLine("(movie played: " + Handheld.PlayedMovies[movies] + ")");
+        }
+        foreach (var n in LocalNotification.Scheduled)
+        {
+            screen.AppendLine("(notification in " + n.Delay + " s: " + n.Title + " - " + n.Message + ")");
+        }
+        return screen.ToString();
+    }
+
+    static void Print(GameObject go, int depth, StringBuilder screen)
+    {
+        if (!go.activeInHierarchy || Hidden(go))
+        {
+            return;
+        }
+        string line = Describe(go);
+        if (line != null)
+        {
+            screen.Append(new string(' ', depth * 2)).AppendLine(line);
+            depth++;
+        }
+        foreach (Transform child in go.transform)
+        {
+            Print(child.gameObject, depth, screen);
+        }
+    }
+
+    static bool Hidden(GameObject go)
+    {
+        Canvas canvas = go.GetComponent<Canvas>();
+        return canvas != null && !canvas.enabled;
+    }
+
+    static string Describe(GameObject go)
+    {
+        string parts = "";
+        Image image = go.GetComponent<Image>();
+        if (image != null && image.enabled && image.sprite != null && image.color.a > 0.05f)
+        {
+            parts += " [" + image.sprite.name + "]";
+        }
+        Text text = go.GetComponent<Text>();
+        if (text != null && text.enabled && !string.IsNullOrEmpty(text.text) && text.color.a > 0.05f)
+        {
+            parts += " \"" + text.text.Replace("\n", " / ") + "\"";
+        }
+        bool clickable = Clickable(go);
+        if (parts.Length == 0 && !clickable)
+        {
+            return null;
+        }
+        return (clickable ? "*" : "") + go.name + parts;
+    }
+
+    public static bool Clickable(GameObject go)
+    {
+        Button button = go.GetComponent<Button>();
+        if (button != null && button.enabled)
+        {
+            return true;
+        }
+        Collider2D collider = go.GetComponent<Collider2D>();
+        if (collider != null && !collider.enabled)
+        {
+            return false;
+        }
+        foreach (MonoBehaviour behaviour in go.GetComponents<MonoBehaviour>())
+        {
+            if (behaviour.enabled && behaviour.GetType().GetMethod("OnMouseUpAsButton", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) != null)
+            {
+                return true;
+            }
+        }
+        return false;
+    }
+
+    // The object a player means by a name (or a path ending "Parent/Child"): the first one on screen.
+    public static GameObject Find(string name)
+    {
+        List<GameObject> found = new List<GameObject>();
+        foreach (GameObject root in Runtime.Roots)
+        {
+            Collect(root, name, found);
+        }
+        return found.FirstOrDefault();
+    }
+
+    static void Collect(GameObject go, string name, List<GameObject> found)
+    {
+        if (!go.activeInHierarchy || Hidden(go))
+        {
+            return;
+        }
+        if (Path(go).EndsWith("/" + name))
+        {
+            found.Add(go);
+        }
+        foreach (Transform child in go.transform)
+        {
+            Collect(child.gameObject, name, found);
+        }
+    }
+
+    static string Path(GameObject go)
+    {
+        return (go.transform.parent == null ? "" : Path(go.transform.parent.gameObject)) + "/" + go.name;
+    }
+}

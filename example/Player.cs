@@ -1,0 +1,84 @@
+using System;
+using System.Globalization;
+using StandIn;
+using UnityEngine;
+using UnityEngine.UI;
+
+// The player's commands: click <object>, type <input field> <text>, wait <seconds>, screen, quit.
+public static class Player
+{
+    public static string Click(string name)
+    {
+        GameObject go = PhoneScreen.Find(name);
+        if (go == null)
+        {
+            return "nothing called \"" + name + "\" on the screen";
+        }
+        Runtime.Click(go);
+        Runtime.Run(0.5f);
+        return null;
+    }
+
+    public static string Type(string name, string text)
+    {
+        GameObject go = PhoneScreen.Find(name);
+        InputField field = go == null ? null : go.GetComponent<InputField>();
+        if (field == null)
+        {
+            return "no input field called \"" + name + "\" on the screen";
+        }
+        field.text = text;
+        Runtime.Run(0.2f);
+        return null;
+    }
+
+    public static void Wait(float seconds)
+    {
+        Runtime.Run(seconds);
+    }
+
+    // Runs one command line; returns an error to show, or null. Sets quit when the game ends.
+    public static string Command(string line, out bool quit)
+    {
+        quit = false;
+        line = line.Trim();
+        int space = line.IndexOf(' ');
+        string verb = space < 0 ? line : line.Substring(0, space);
+        string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+        switch (verb)
+        {
+            case "click":
+                return Click(rest);
+            case "type":
+                string name = rest, text = "";
+                if (rest.StartsWith("\""))
+                {
+                    int end = rest.IndexOf('"', 1);
+                    name = rest.Substring(1, end - 1);
+                    text = rest.Substring(end + 1).Trim();
+                }
+                else if (rest.Contains(" "))
+                {
+                    name = rest.Substring(0, rest.IndexOf(' '));
+                    text = rest.Substring(rest.IndexOf(' ') + 1);
+                }
+                return Type(name, text);
+            case "wait":
+                float seconds;
+                if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds))
+                {
+                    return "wait <seconds>";
+                }
+                Wait(seconds);
+                return null;
+            case "screen":
+            case "":
+                return null;
+            case "quit":
+                quit = true;
+                return null;
+            default:
+                return "commands: click <object>, type <input field> <text>, wait <seconds>, screen, quit";
+        }
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using StandIn;
+
+// The start: does Unity's part (the scenes, the frames, the clicks) and reads the player's commands.
+// `dotnet run --project example` plays in real time; `-- --fast` runs the frames as fast as it can.
+public static class Program
+{
+    public static void Main(string[] args)
+    {
+        Runtime.RealTime = Array.IndexOf(args, "--fast") < 0;
+        GameStart.Begin();
+        Console.Write(PhoneScreen.Text());
+        string line;
+        while ((line = Runtime.QuitRequested ? null : Console.ReadLine()) != null)
+        {
+            bool quit;
+            string error = Player.Command(line, out quit);
+            if (quit)
+            {
+                break;
+            }
+            Console.WriteLine("> " + line.Trim());
+            if (error != null)
+            {
+                Console.WriteLine(error);
+            }
+            Console.Write(PhoneScreen.Text());
+        }
+        if (!Runtime.QuitRequested)
+        {
+            Runtime.Quit();
+        }
+    }
+}
