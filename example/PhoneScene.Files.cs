@@ -1,0 +1,7 @@
+// The phone's files part.
+public static partial class PhoneScene
+{
+    static void Files()
+    {
+    }
+}

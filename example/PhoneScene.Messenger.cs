@@ -1,0 +1,7 @@
+// The phone's messenger part.
+public static partial class PhoneScene
+{
+    static void Messenger()
+    {
+    }
+}

@@ -1,0 +1,7 @@
+// The phone's music part.
+public static partial class PhoneScene
+{
+    static void Music()
+    {
+    }
+}
