@@ -66,20 +66,30 @@ namespace StandIn
             Engine.Now += FrameTime;
             if (RealTime)
             {
-                double ahead = Engine.Now - clock.Elapsed.TotalSeconds;
+                double ahead = (Engine.Now - paceFrom) - (clock.Elapsed.TotalSeconds - paceReal);
                 if (ahead > 0) Thread.Sleep(TimeSpan.FromSeconds(ahead));
             }
+        }
+
+        // With RealTime, simulated time keeps pace with real time from here on (not across the pauses between commands).
+        static double paceFrom, paceReal;
+        static void Pace()
+        {
+            paceFrom = Engine.Now;
+            paceReal = clock.Elapsed.TotalSeconds;
         }
 
         // Frames until that much simulated time has passed.
         public static void Run(float seconds)
         {
+            Pace();
             double end = Engine.Now + seconds - 1e-6;
             while (Engine.Now < end) Step();
         }
 
         public static bool RunUntil(Func<bool> done, float maxSeconds)
         {
+            Pace();
             double end = Engine.Now + maxSeconds - 1e-6;
             while (!done())
             {
