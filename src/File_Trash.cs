@@ -1,9 +1,26 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 //O botão da lixeira no app de arquivos: liga e desliga o modo de apagar
 public class File_Trash : MonoBehaviour
 {
+    public File_Master FM;
+    public Image x;
+    public Sprite normal;
+    public Sprite apagando;
+
     public void OnMouseUpAsButton()
     {
+        FM.trash = !FM.trash;
+        x.sprite = FM.trash ? apagando : normal;
+    }
+
+    //Fechar o app de arquivos tira o modo de apagar (na lixeira um toque restaura)
+    void OnDisable()
+    {
+        if (FM.trash)
+        {
+            OnMouseUpAsButton();
+        }
     }
 }
