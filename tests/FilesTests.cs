@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -237,6 +238,7 @@ public class FilesTests : GameTest
     {
         Start();
         OpenFiles(english: false);
+        Handheld.PlayedMovies.Clear();
         Click("Vídeo 4");
         Assert.Contains("Video Wall [video_wall]", Screen);
         Assert.Contains("(screen turned: LandscapeLeft)", Screen);
@@ -271,7 +273,8 @@ public class FilesTests : GameTest
         {
             Start();
             string video = Path.Combine(data, "4P.mp4");
-            for (int i = 0; i < 300 && !File.Exists(video); i++)
+            Stopwatch real = Stopwatch.StartNew();
+            while (!File.Exists(video) && real.Elapsed.TotalSeconds < 10)
             {
                 Wait(0.1f);
                 Thread.Sleep(5);
