@@ -109,8 +109,12 @@ namespace StandIn
             var colliders = go.components.OfType<Collider2D>().ToList();
             if (colliders.Count == 0 || colliders.Any(c => c.enabled))
                 foreach (var message in new[] { "OnMouseDown", "OnMouseUpAsButton", "OnMouseUp" })
+                {
+                    // Like SendMessage: not sent to an inactive object, but every behaviour gets it once it is sent.
+                    if (!go.activeInHierarchy) break;
                     foreach (var b in go.components.OfType<Behaviour>().ToArray())
-                        if (go.activeInHierarchy && b.enabled && !b.destroyed) received |= Engine.Send(b, message);
+                        if (b.enabled && !b.destroyed) received |= Engine.Send(b, message);
+                }
             var button = go.GetComponent<UnityEngine.UI.Button>();
             if (button != null && button.enabled && button.interactable && go.activeInHierarchy)
             {
