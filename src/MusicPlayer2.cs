@@ -137,6 +137,7 @@ public class MusicPlayer2 : MonoBehaviour
                 Clips.Add(musics[(int)a]);
             }
         }
+        ChecarChild();
     }
 
     public void AdicionarUmaMusica(Music qual)
@@ -209,6 +210,7 @@ public class MusicPlayer2 : MonoBehaviour
 
     public IEnumerator Wait()
     {
+        FM.FI.podeContinuar = false;
         while (!FM.FI.podeContinuar)
         {
             yield return null;
