@@ -58,7 +58,10 @@ public static class B
     public static Button Button(GameObject go, UnityAction onClick)
     {
         Button b = go.GetComponent<Button>() ?? go.AddComponent<Button>();
-        b.onClick.AddListener(onClick);
+        if (onClick != null)
+        {
+            b.onClick.AddListener(onClick);
+        }
         return b;
     }
 

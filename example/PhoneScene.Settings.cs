@@ -28,14 +28,16 @@ public static partial class PhoneScene
         Set_Perspective perspectiveRow = Row<Set_Perspective>("Perspective", page, true);
         perspectiveRow.perspective = B.Image("Perspective Overlay", canvas, "perspective", false).gameObject;
         Set_ScanLine scanRow = Row<Set_ScanLine>("Scanline", page, true);
-        GameObject scan = B.Obj("Scanline Overlay", canvas, false);
+        // ScanLine rolls its material on an object that stays active; the row shows and hides the lines over it.
+        GameObject scan = B.Obj("Scanline", canvas);
         scan.AddComponent<Renderer>().material = new Material();
         scanLine = scan.AddComponent<ScanLine>();
         scanLine.load_save = loadSave;
         scanLine.speed = 1;
-        scanRow.scanLine = scan;
+        scanRow.scanLine = B.Image("Scanline Overlay", scan, "scanline", false).gameObject;
         scanRow.ScanLine = scanLine;
-        Set_StopScanline stopRow = Row<Set_StopScanline>("Stop Scanline", page, true);
+        // Its box is ticked while the scanline rolls (Set_StopScanline.Awake).
+        Set_StopScanline stopRow = Row<Set_StopScanline>("Scanline Rolling", page, true);
         stopRow.scanLine = scanLine;
         spooky = Row<Set_Spooky>("Spooky", page, true);
         spooky.eH = grayscale;
@@ -43,6 +45,11 @@ public static partial class PhoneScene
         spooky.texture = new Texture2D(256, 1);
         spooky.nave = B.Sprite("icon_loopanic");
         spooky.caveira = B.Sprite("icon_spookypanic");
+        SelectSquareAll loopanicIcon = icones.transform.Find("Loopanic").GetComponent<SelectSquareAll>();
+        spooky.iconetxt = loopanicIcon.text;
+        spooky.icone = loopanicIcon.icone;
+        spooky.titulotxt = B.Text("Loopanic Title", loopanicWindow, "Loopanic.exe");
+        spooky.menutxt = B.Text("Loopanic Menu", loopanicWindow, "Loop Panic");
         spooky.gameObject.SetActive(false);
 
         lc.OpcoesSettingsTexts[1] = B.Text("Section Game", page, "Game");

@@ -19,6 +19,16 @@ public static class PhoneScreen
         {
             Print(root, 0, screen);
         }
+        // The camera's image effects (grayscale, fisheye, glitch) colour the whole screen.
+        GameObject camera = GameObject.FindGameObjectWithTag("MainCamera");
+        foreach (Behaviour effect in camera == null ? new Behaviour[0] : camera.GetComponents<Behaviour>())
+        {
+            if (effect.enabled && effect.GetType().Assembly == typeof(Runtime).Assembly)
+            {
+                UnityStandardAssets.ImageEffects.Grayscale gray = effect as UnityStandardAssets.ImageEffects.Grayscale;
+                screen.AppendLine("(camera effect: " + effect.GetType().Name + (gray != null && gray.textureRamp != null ? " with its colour ramp" : "") + ")");
+            }
+        }
         if (UnityEngine.Screen.orientation != ScreenOrientation.Portrait)
         {
             screen.AppendLine("(screen turned: " + UnityEngine.Screen.orientation + ")");
@@ -101,7 +111,8 @@ public static class PhoneScreen
         return false;
     }
 
-    // The object a player means by a name (or a path ending "Parent/Child"): the first one on screen.
+    // The object a player means by a name (or a path ending "Parent/Child"): the first one on screen, a clickable one first.
+    // Failing that, what shows that text: the first clickable object holding a visible text that reads so (e.g. a song).
     public static GameObject Find(string name)
     {
         List<GameObject> found = new List<GameObject>();
@@ -109,7 +120,38 @@ public static class PhoneScreen
         {
             Collect(root, name, found);
         }
-        return found.FirstOrDefault();
+        if (found.Count == 0)
+        {
+            foreach (GameObject root in Runtime.Roots)
+            {
+                CollectLabel(root, name, found);
+            }
+        }
+        return found.FirstOrDefault(Clickable) ?? found.FirstOrDefault();
+    }
+
+    static void CollectLabel(GameObject go, string label, List<GameObject> found)
+    {
+        if (!go.activeInHierarchy || Hidden(go))
+        {
+            return;
+        }
+        Text text = go.GetComponent<Text>();
+        if (text != null && text.enabled && text.text.Trim() == label)
+        {
+            for (Transform t = go.transform; t != null; t = t.parent)
+            {
+                if (Clickable(t.gameObject))
+                {
+                    found.Add(t.gameObject);
+                    break;
+                }
+            }
+        }
+        foreach (Transform child in go.transform)
+        {
+            CollectLabel(child.gameObject, label, found);
+        }
     }
 
     static void Collect(GameObject go, string name, List<GameObject> found)
