@@ -36,9 +36,11 @@ public static partial class PhoneScene
         scanLine.speed = 1;
         scanRow.scanLine = B.Image("Scanline Overlay", scan, "scanline", false).gameObject;
         scanRow.ScanLine = scanLine;
-        // Its box is ticked while the scanline rolls (Set_StopScanline.Awake).
-        Set_StopScanline stopRow = Row<Set_StopScanline>("Scanline Rolling", page, true);
+        // Set_StopScanline shows checkBoxs while the scanline is stopped: its ticked box.
+        Set_StopScanline stopRow = Row<Set_StopScanline>("Stop Scanline", page, true);
         stopRow.scanLine = scanLine;
+        stopRow.checkBoxs = B.Sprite("checkbox_ticked");
+        stopRow.checkBoxn = B.Sprite("checkbox_empty");
         spooky = Row<Set_Spooky>("Spooky", page, true);
         spooky.eH = grayscale;
         spooky.outro = grayRow;

@@ -42,7 +42,7 @@ public class SettingsTests : GameTest
         string[] rows = { "Effects", "Grayscale", "Loop Effects", "Perspective", "Scanline" };
         string[] shown = { "Effects Overlay [effects_overlay]", "(camera effect: Grayscale)", "Drop 9 [drop]",
             "Perspective Overlay [perspective]", "Scanline Overlay [scanline]" };
-        Assert.Contains(Box("Scanline Rolling", true), Screen);
+        Assert.Contains(Box("Stop Scanline", false), Screen);
         for (int i = 0; i < rows.Length; i++)
         {
             Assert.DoesNotContain(shown[i], Screen);
@@ -53,8 +53,8 @@ public class SettingsTests : GameTest
         float offset = ScanlineOffset;
         Wait(1);
         Assert.NotEqual(offset, ScanlineOffset);
-        Click("Scanline Rolling");
-        Assert.Contains(Box("Scanline Rolling", false), Screen);
+        Click("Stop Scanline");
+        Assert.Contains(Box("Stop Scanline", true), Screen);
         offset = ScanlineOffset;
         Wait(1);
         Assert.Equal(offset, ScanlineOffset);
@@ -67,7 +67,7 @@ public class SettingsTests : GameTest
         {
             Assert.Contains(Box(row, true), Screen);
         }
-        Assert.Contains(Box("Scanline Rolling", false), Screen);
+        Assert.Contains(Box("Stop Scanline", true), Screen);
         Assert.Contains("Scanline Overlay [scanline]", Screen);
         offset = ScanlineOffset;
         Wait(1);
@@ -92,7 +92,7 @@ public class SettingsTests : GameTest
         Assert.Contains("Text \"Loopanic.exe\"", Screen);
         Click("Settings");
         Wait(1);
-        foreach (string row in rows.Concat(new[] { "Scanline Rolling" }))
+        foreach (string row in rows.Concat(new[] { "Stop Scanline" }))
         {
             Click(row);
         }
