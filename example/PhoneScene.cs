@@ -21,6 +21,7 @@ public static partial class PhoneScene
     static BarraOpenSettings boSettings;
     static BarraOpen barraOpen;
     static BackButton back;
+    static BugDeSumirTudo guard;
     static MusicPlayer2 mp2;
     static Effects effects;
     static TheEnd theEnd;
@@ -125,6 +126,9 @@ public static partial class PhoneScene
         B.Text("Welcome Text", welcome, "Isaac Morton");
         welcome.AddComponent<ChatDesaparecer>().Icones = icones;
 
+        // If the icons ever stay hidden with no window open, this brings them back (BugDeSumirTudo, started by each window).
+        guard = canvas.AddComponent<BugDeSumirTudo>();
+        guard.icones = icones;
         GameObject windows = B.Obj("Windows", canvas);
         messengerWindow = Window("Messenger", windows, 0);
         musicWindow = Window("Music", windows, 1);
@@ -134,6 +138,8 @@ public static partial class PhoneScene
         emergencyWindow = Window("Emergency", windows, 5);
         exitWindow = Window("Exit", windows, -1);
         loopanicWindow = Window("Loopanic", windows, -1);
+        guard.possivelJanela = new[] { messengerWindow, musicWindow, filesWindow, settingsWindow, trashWindow,
+            emergencyWindow, exitWindow, loopanicWindow };
         op.Messenger = messengerWindow;
         op.Song = musicWindow;
         op.Files = filesWindow;
@@ -222,6 +228,9 @@ public static partial class PhoneScene
         GameObject window = B.Obj(name + " Window", parent, false);
         window.AddComponent<Image>().sprite = B.Sprite("window");
         window.AddComponent<CagarNoPau>().Icones = icones;
+        BugDeSumirTudo check = window.AddComponent<BugDeSumirTudo>();
+        check.chamar = true;
+        check.bugao = guard;
         if (title >= 0)
         {
             titles[title] = B.Text(name + " Title", window, name);

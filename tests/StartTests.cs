@@ -57,6 +57,11 @@ public class StartTests : GameTest
             Assert.DoesNotContain(icon + " Window", Screen);
             Assert.Contains("*Music\n", Screen);
         }
+        Click("Exit");
+        Wait(1);
+        Click("Exit No");
+        Assert.DoesNotContain("Exit Window", Screen);
+        Assert.Contains("*Music\n", Screen);
     }
 
     [Fact]
