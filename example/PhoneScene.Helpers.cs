@@ -18,7 +18,7 @@ public static partial class PhoneScene
         GameObject zoom = B.Obj("Visualizer Scroll", fi.visualizer);
         PinchZoom pinch = zoom.AddComponent<PinchZoom>();
         pinch.SR = zoom.AddComponent<ScrollRect>();
-        pinch.image = B.Obj("Visualizer Picture", zoom);
+        pinch.image = visualizador.imagem.gameObject;
         pinch.text = B.Text("Zoom", zoom);
 
         camera.AddComponent<Monotouch>();
