@@ -1,17 +1,4 @@
-using UnityEngine;
-
-//Marca o Loopanic como aberto: no próximo toque no ícone as janelas antigas são fechadas antes
-public class BarraOpenLoopanic : MonoBehaviour
+//Marca o Loopanic como aberto, como o BarraOpenFiles faz com o app de arquivos
+public class BarraOpenLoopanic : BarraOpenFiles
 {
-    public bool Ativar;
-    public bool Desativar;
-
-    void Update()
-    {
-        if (Ativar)
-        {
-            Ativar = false;
-            Desativar = true;
-        }
-    }
 }

@@ -1,20 +1,9 @@
 using UnityEngine;
 
 //As opções: marca como aberta (como o BarraOpenFiles) e mostra uma página de cada vez
-public class BarraOpenSettings : MonoBehaviour
+public class BarraOpenSettings : BarraOpenFiles
 {
-    public bool Ativar;
-    public bool Desativar;
     public GameObject[] paginas;
-
-    void Update()
-    {
-        if (Ativar)
-        {
-            Ativar = false;
-            Desativar = true;
-        }
-    }
 
     public void Abrir(int i)
     {
