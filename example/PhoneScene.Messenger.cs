@@ -1,7 +1,326 @@
-// The phone's messenger part.
+using System;
+using System.Reflection;
+using EnhancedUI.EnhancedScroller;
+using UnityEngine;
+using UnityEngine.UI;
+
+// The phone's messenger part: the chat list in the Messenger window, the chats (each under the "Chats" root, always
+// running, with a Canvas that is enabled only while its chat is open), the cell prefabs every chat shares, the
+// new-message notice and the add-user button.
 public static partial class PhoneScene
 {
+    static MultipleCellsController cells;
+    static GameObject chats, chatList;
+    static ChatClose chatClose;
+    static Hystory_Controller_Clarie clarie;
+    static Hystory_Controller_TallStranger tall;
+    static Fade notice;
+
     static void Messenger()
     {
+        cells = CellPrefabs();
+        // The chats stay at z 100: DesativarHotline turns a chat off below z 40.
+        chats = B.Obj("Chats");
+        chats.transform.position = new Vector3(0, 0, 100);
+        chatClose = B.Obj("Chat Back", chats, false).AddComponent<ChatClose>();
+        chatClose.messengerMaster = mm;
+        B.Image("Chat Back Arrow", chatClose.gameObject, "arrow_back");
+        back.chatClose = chatClose;
+        chatList = B.Obj("Chat List", messengerWindow);
+        mm.relogio = PassTimeClock();
+
+        GameObject prisma, measure, scroller;
+        GameObject chat = ChatRoot("Clarie", out prisma, out measure, out scroller);
+        clarie = chat.AddComponent<Hystory_Controller_Clarie>();
+        clarie.MCC = Cells<Cla_MultipleCellsController>(scroller, "Clarie", clarie);
+        StoryFields(clarie, prisma, measure, scroller);
+        clarie.LC = lc;
+        clarie.Scan = scanLine;
+        clarie.BOA = boa;
+        clarie.certeza = certeza;
+        clarie.mp2 = mp2;
+        clarie.internet = internet;
+        clarie.conectado = B.Sprite("internet_connected");
+        clarie.desconectado = B.Sprite("internet_disconnected");
+        clarie.xdesconectado = B.Sprite("internet_x");
+        chat.AddComponent<ZCorrector>().lugarDasCells = new Vector3(0, 0, 120);
+        mm.clarie = clarie;
+        Entry("Clarie", Messenger_Master.Usuarios.Clarie, chat, true);
+
+        chat = ChatRoot("Tall Stranger", out prisma, out measure, out scroller);
+        tall = chat.AddComponent<Hystory_Controller_TallStranger>();
+        tall.MCC = Cells<Tall_MultipleCellsController>(scroller, "Tall Stranger", tall);
+        StoryFields(tall, prisma, measure, scroller);
+        tall.LC = lc;
+        tall.Scan = scanLine;
+        tall.BOA = boa;
+        GameObject gif = B.Obj("Tall Stranger Gif", chat);
+        EscrevendoGIF escrevendo = gif.AddComponent<EscrevendoGIF>();
+        escrevendo.holder = (RectTransform)gif.transform;
+        escrevendo.C = new GameObject[4];
+        for (int i = 0; i < 4; i++)
+        {
+            escrevendo.C[i] = B.Image("Gif " + (i + 1), gif, "eye_dot").gameObject;
+        }
+        Entry("Tall Stranger", Messenger_Master.Usuarios.Tall, chat, true);
+
+        Contact<Hystory_Controller_Rory, Rory_MultipleCellsController>("Rory", Messenger_Master.Usuarios.Rory, true);
+        Contact<Hystory_Controller_Maddison, Mad_MultipleCellsController>("Maddison", Messenger_Master.Usuarios.Mad, false);
+        Contact<Hystory_Controller_Foster, Fos_MultipleCellsController>("Foster", Messenger_Master.Usuarios.Foster, false);
+        Contact<Hystory_Controller_HotLine, Hot_MultipleCellsController>("HotLine", Messenger_Master.Usuarios.Hot, false);
+        Contact<Hystory_Controller_CatWhisper, Cat_MultipleCellsController>("Cat Whisper", Messenger_Master.Usuarios.Cat, false);
+
+        notice = NewMessageNotice();
+        mm.aviso = notice;
+        AddUserButton();
+    }
+
+    // One of the six other contacts: its chat with the shared story controller and its own cells controller.
+    static THistory Contact<THistory, TCells>(string name, Messenger_Master.Usuarios quem, bool active, GameObject list = null)
+        where THistory : Hystory_Controller where TCells : MonoBehaviour
+    {
+        GameObject prisma, measure, scroller;
+        GameObject chat = ChatRoot(name, out prisma, out measure, out scroller);
+        THistory history = chat.AddComponent<THistory>();
+        Cells<TCells>(scroller, name, history);
+        Entry(name, quem, chat, active, list);
+        return history;
+    }
+
+    // A contact's chat root (inactive until the build ends or the contact is added): its Canvas (off: hidden),
+    // title, typing dots, the text the controller measures lines with, and the scroller.
+    static GameObject ChatRoot(string name, out GameObject prisma, out GameObject measure, out GameObject scroller)
+    {
+        GameObject root = B.Obj(name + " Chat", chats, false);
+        root.AddComponent<Canvas>().enabled = false;
+        B.Text(name + " Chat Title", root, name);
+        prisma = B.Obj(name + " Typing", root);
+        for (int i = 1; i <= 3; i++)
+        {
+            B.Image("Dot " + i, prisma, "typing_dot", false);
+        }
+        measure = B.Text(name + " Measure", root, "", false).gameObject;
+        scroller = B.Obj(name + " Scroller", root);
+        scroller.AddComponent<EnhancedScroller>();
+        return root;
+    }
+
+    // The fields every story controller (Clarie, Tall Stranger, the shared Hystory_Controller) has under one name or another.
+    static void StoryFields(MonoBehaviour controller, GameObject prisma, GameObject measure, GameObject scroller)
+    {
+        GameObject[] dots = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            dots[i] = prisma.transform.GetChild(i).gameObject;
+        }
+        B.Field(controller, "prisma", dots);
+        B.Field(controller, "text", measure.GetComponent<Text>());
+        B.Field(controller, "messengerMaster", mm);
+        FieldInfo parent = controller.GetType().GetField("padrasto") ?? controller.GetType().GetField("padastro");
+        parent.SetValue(controller, scroller);
+        if (controller.GetType().GetField("timeSkip") != null)
+        {
+            B.Field(controller, "timeSkip", timeSkip);
+            B.Field(controller, "backButton", back);
+        }
+    }
+
+    // The contact's cells controller: cell prefabs from the shared MultipleCellsController, its own typing cells.
+    static T Cells<T>(GameObject scroller, string name, MonoBehaviour controller) where T : MonoBehaviour
+    {
+        T mcc = scroller.AddComponent<T>();
+        B.Field(mcc, "scroller", scroller.GetComponent<EnhancedScroller>());
+        B.Field(mcc, "MCCC", cells);
+        B.Field(mcc, "HC", controller);
+        B.Field(mcc, "PTescrevendoCellViewPrefab", TypingCell(typeof(CellViewEscrevendoPT), name));
+        B.Field(mcc, "ENescrevendoCellViewPrefab", TypingCell(typeof(CellViewEscrevendoEN), name));
+        return mcc;
+    }
+
+    // The contact's entry in the chat list: name, online dot; a click opens the chat.
+    static MessengerButton Entry(string name, Messenger_Master.Usuarios quem, GameObject chat, bool active, GameObject list = null)
+    {
+        GameObject go = B.Obj(name, list ?? chatList, active);
+        B.Collider(go);
+        MessengerButton button = go.AddComponent<MessengerButton>();
+        button.quem = quem;
+        button.messengerMaster = mm;
+        button.chat = chat;
+        button.lista = list ?? chatList;
+        button.voltar = chatClose.gameObject;
+        button.nome = B.Text(name + " Name", go, name);
+        button.on = B.Sprite("online");
+        button.off = B.Sprite("offline");
+        button.online = B.Image(name + " Online", go, "online");
+        mm.contatos[(int)quem] = button;
+        chat.SetActive(active);
+        return button;
+    }
+
+    // Every cell prefab the chats use, held by one MultipleCellsController (never started: it has no scroller).
+    static MultipleCellsController CellPrefabs()
+    {
+        MultipleCellsController c = B.Obj("Cell Prefabs", null, false).AddComponent<MultipleCellsController>();
+        c.messageCellViewPrefab = TextCell(typeof(CellViewMessage), "Message");
+        for (int n = 1; n <= 10; n++)
+        {
+            B.Field(c, "messageCellViewPrefab" + n, TextCell(typeof(CellView).Assembly.GetType("CellViewMessage" + n), "Message"));
+            B.Field(c, "fadeMessageCellViewPrefab" + n, TextCell(typeof(CellView).Assembly.GetType("CellViewFadeMessage" + n), "Message"));
+        }
+        c.NewMessageCellViewPrefab = TextCell(typeof(CellViewNewMessage), "New Chat");
+        c.finalOptionCellViewPrefab = TextCell(typeof(CellViewFinalOption), "Answer");
+        c.timeCellViewPrefab = TextCell(typeof(CellViewTime), "Time");
+        c.choiceCellViewPrefab = TextCell(typeof(CellViewChoice), "Choice");
+        c.escrevendoCellViewPrefab = TypingCell(typeof(CellViewEscrevendoPT), "");
+        c.optionCellViewPrefab = OptionCell();
+        c.oneOptionCellViewPrefab = OneOptionCell();
+        return c;
+    }
+
+    static EnhancedScrollerCellView NewCell(Type type, string name)
+    {
+        GameObject root = B.Obj("[" + name + "]");
+        return (EnhancedScrollerCellView)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(root, null);
+    }
+
+    // A cell with one text: every Text field of the view points at it (categoryText, falar's categorysText, ...).
+    static EnhancedScrollerCellView TextCell(Type type, string textName)
+    {
+        EnhancedScrollerCellView view = NewCell(type, type.Name);
+        Text text = B.Text(textName, view.gameObject);
+        foreach (FieldInfo f in type.GetFields())
+        {
+            if (f.FieldType == typeof(Text))
+            {
+                f.SetValue(view, text);
+            }
+            else if (f.FieldType == typeof(RectTransform))
+            {
+                f.SetValue(view, text.transform);
+            }
+            else if (f.FieldType == typeof(RectOffset))
+            {
+                f.SetValue(view, new RectOffset());
+            }
+        }
+        StandIn.Runtime.MakeAsset(view.gameObject);
+        return view;
+    }
+
+    static EnhancedScrollerCellView TypingCell(Type type, string name)
+    {
+        EnhancedScrollerCellView view = TextCell(type, "Typing");
+        B.Field(view, "nameo", name);
+        return view;
+    }
+
+    // Two options: a click on an option's text selects it (SelectOption), a click on its send icon sends it.
+    static EnhancedScrollerCellView OptionCell()
+    {
+        CellViewOptions view = (CellViewOptions)NewCell(typeof(CellViewOptions), "Option");
+        SelectOption so = view.gameObject.AddComponent<SelectOption>();
+        view.SO = so;
+        so.bloc1 = view.bloc1 = B.Image("Option Block 1", view.gameObject, "bubble");
+        so.tBut1 = view.opcao1 = B.Text("Option 1", so.bloc1.gameObject);
+        B.Button(view.opcao1.gameObject, so.Botao1);
+        so.iBut1 = B.Image("Selected 1", view.gameObject, "selected", false);
+        so.iSend1 = SendIcon("Send 1", view, 0);
+        so.bloc2 = view.bloc2 = B.Image("Option Block 2", view.gameObject, "bubble");
+        so.tBut2 = view.opcao2 = B.Text("Option 2", so.bloc2.gameObject);
+        B.Button(view.opcao2.gameObject, so.Botao2);
+        so.iBut2 = B.Image("Selected 2", view.gameObject, "selected", false);
+        so.iSend2 = SendIcon("Send 2", view, 1);
+        StandIn.Runtime.MakeAsset(view.gameObject);
+        return view;
+    }
+
+    static EnhancedScrollerCellView OneOptionCell()
+    {
+        CellViewOneOption view = (CellViewOneOption)NewCell(typeof(CellViewOneOption), "OneOption");
+        SelectOneOption so = view.gameObject.AddComponent<SelectOneOption>();
+        view.SO = so;
+        so.bloc1 = view.bloc1 = B.Image("Option Block", view.gameObject, "bubble");
+        so.tBut1 = view.opcao1 = B.Text("Option", so.bloc1.gameObject);
+        B.Button(view.opcao1.gameObject, so.Botao1);
+        so.iBut1 = B.Image("Selected", view.gameObject, "selected", false);
+        so.iSend1 = SendIcon("Send", view, 0);
+        StandIn.Runtime.MakeAsset(view.gameObject);
+        return view;
+    }
+
+    static Image SendIcon(string name, CellView view, int value)
+    {
+        Image icon = B.Image(name, view.gameObject, "send", false);
+        SendOption send = icon.gameObject.AddComponent<SendOption>();
+        send.cell = view;
+        send.value = value;
+        B.Button(icon.gameObject, send.Click);
+        return icon;
+    }
+
+    // "Algum tempo depois...": the clock the skipped waits show.
+    static PassTime PassTimeClock()
+    {
+        GameObject go = B.Obj("Pass Time", overlays, false);
+        PassTime passTime = go.AddComponent<PassTime>();
+        passTime.back = B.Image("Pass Time Back", go, "black").gameObject;
+        passTime.clock = B.Image("Pass Time Clock", go, "clock").gameObject;
+        passTime.ponteiro = B.Image("Pass Time Hand", passTime.clock, "clock_hand").transform;
+        passTime.text = B.Text("Pass Time Text", go);
+        return passTime;
+    }
+
+    // The new-message notice: "New message / from <contact>"; a click opens that contact's chat.
+    static Fade NewMessageNotice()
+    {
+        GameObject go = B.Obj("New Message", overlays, false);
+        go.AddComponent<Image>().sprite = B.Sprite("notice");
+        B.Collider(go);
+        Fade fade = go.AddComponent<Fade>();
+        fade.Iimage = B.Image("New Message Icon", go, "messenger_icon");
+        fade.image = (RectTransform)fade.Iimage.transform;
+        fade.Ttext = B.Text("New Message Title", go);
+        fade.text = (RectTransform)fade.Ttext.transform;
+        fade.Ttext2 = B.Text("New Message From", go);
+        fade.text2 = (RectTransform)fade.Ttext2.transform;
+        fade.fulltext = new Color(1, 1, 1, 0);
+        fade.messenger_master = mm;
+        fade.back = back;
+        fade.voltar = chatClose;
+        fade.chatList = chatList;
+        fade.sqa = messengerIcon;
+        // Fade.messengerBut order: Cat, Rory, Clarie, Tall, Mad, Foster, Hot.
+        Messenger_Master.Usuarios[] order = { Messenger_Master.Usuarios.Cat, Messenger_Master.Usuarios.Rory, Messenger_Master.Usuarios.Clarie,
+            Messenger_Master.Usuarios.Tall, Messenger_Master.Usuarios.Mad, Messenger_Master.Usuarios.Foster, Messenger_Master.Usuarios.Hot };
+        fade.messengerBut = new MessengerButton[order.Length];
+        for (int i = 0; i < order.Length; i++)
+        {
+            fade.messengerBut[i] = mm.contatos[(int)order[i]];
+        }
+        return fade;
+    }
+
+    // The list's "Add user" button: the Certeza dialog asks a user name (Messenger_Master.ChecarUsuario, cheat codes).
+    static void AddUserButton()
+    {
+        GameObject add = B.Obj("Add User", chatList);
+        Language(B.Text("Add User Label", add, "Add user"), h => h.adicionarTitulo = true);
+        B.Button(add, () =>
+        {
+            certeza.gameObject.SetActive(true);
+            certeza.MostrarAviso(LC.Messenger_Usuario[(int)LC.ling, 4], false, false, false, true, false);
+        });
+    }
+}
+
+// The send icon's OnClick with its int argument (0: first option, 1: second), as the option cell prefab sets it.
+public class SendOption : MonoBehaviour
+{
+    public CellView cell;
+    public int value;
+
+    public void Click()
+    {
+        cell.GetType().GetMethod("CellButtonFixedInteger_OnClick").Invoke(cell, new object[] { value });
     }
 }

@@ -122,10 +122,13 @@ namespace StandIn
         // Set by Application.Quit (the game asked to close): the start stops reading commands.
         public static bool QuitRequested;
 
-        // OnApplicationQuit to every behaviour that has had its Awake, then PlayerPrefs.Save.
+        // The app goes to the background first, as a phone does before it closes an app: OnApplicationPause(true)
+        // (the chats save their progress there); then OnApplicationQuit to every behaviour that has had its Awake,
+        // then PlayerPrefs.Save.
         public static void Quit()
         {
             QuitRequested = true;
+            Pause(true);
             foreach (var b in Engine.Behaviours.ToArray())
                 if (b.awoken && !b.destroyed) Engine.Send(b, "OnApplicationQuit");
             PlayerPrefs.Save();
