@@ -82,7 +82,8 @@ public static partial class PhoneScene
         GameObject prisma, measure, scroller;
         GameObject chat = ChatRoot(name, out prisma, out measure, out scroller);
         THistory history = chat.AddComponent<THistory>();
-        Cells<TCells>(scroller, name, history);
+        B.Field(history, "MCC", Cells<TCells>(scroller, name, history));
+        StoryFields(history, prisma, measure, scroller);
         Entry(name, quem, chat, active, list);
         return history;
     }
@@ -140,7 +141,7 @@ public static partial class PhoneScene
     // The contact's entry in the chat list: name, online dot; a click opens the chat.
     static MessengerButton Entry(string name, Messenger_Master.Usuarios quem, GameObject chat, bool active, GameObject list = null)
     {
-        GameObject go = B.Obj(name, list ?? chatList, active);
+        GameObject go = B.Obj(name, list ?? chatList, active || list != null);
         B.Collider(go);
         MessengerButton button = go.AddComponent<MessengerButton>();
         button.quem = quem;

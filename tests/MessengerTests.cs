@@ -4,9 +4,8 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Jobs 6, 7, 9, 10: Clarie's and Tall Stranger's chats, the new-message notice, timed waits and time skip.
-// The chats keep 0.7 s of real time between two typed messages, so the waits below are long in simulated time.
-public class MessengerTests : GameTest
+// Playing the chats. They keep 0.7 s of real time between two typed messages, so the waits are long in simulated time.
+public abstract class ChatTest : GameTest
 {
     protected void OpenChat(string who)
     {
@@ -34,7 +33,11 @@ public class MessengerTests : GameTest
         Transform container = GameObject.Find(chat + " Scroller/Container").transform;
         return Enumerable.Range(1, container.childCount - 2).Select(i => container.GetChild(i).name).ToArray();
     }
+}
 
+// Jobs 6, 7, 9, 10: Clarie's and Tall Stranger's chats, the new-message notice, timed waits and time skip.
+public class MessengerTests : ChatTest
+{
     [Fact]
     public void ClarieTypesHerLinesOffersTwoOptionsAndGoesOnFromTheChosenOne()
     {
