@@ -67,7 +67,8 @@ public static partial class PhoneScene
         Contact<Hystory_Controller_Rory, Rory_MultipleCellsController>("Rory", Messenger_Master.Usuarios.Rory, true);
         Contact<Hystory_Controller_Maddison, Mad_MultipleCellsController>("Maddison", Messenger_Master.Usuarios.Mad, false);
         Contact<Hystory_Controller_Foster, Fos_MultipleCellsController>("Foster", Messenger_Master.Usuarios.Foster, false);
-        Contact<Hystory_Controller_HotLine, Hot_MultipleCellsController>("HotLine", Messenger_Master.Usuarios.Hot, false);
+        GameObject hot = Contact<Hystory_Controller_HotLine, Hot_MultipleCellsController>("HotLine", Messenger_Master.Usuarios.Hot, false).gameObject;
+        hot.AddComponent<DesativarHotline>().a = hot;
         Contact<Hystory_Controller_CatWhisper, Cat_MultipleCellsController>("Cat Whisper", Messenger_Master.Usuarios.Cat, false);
 
         notice = NewMessageNotice();
