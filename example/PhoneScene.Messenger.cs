@@ -5,8 +5,8 @@ using UnityEngine;
 using UnityEngine.UI;
 
 // The phone's messenger part: the chat list in the Messenger window, the chats (each under the "Chats" root, always
-// running, with a Canvas that is enabled only while its chat is open), the cell prefabs every chat shares, the
-// new-message notice and the add-user button.
+// running; what is seen of a chat (title, typing dots, the scroller with its cells) is active only while it is open),
+// the cell prefabs every chat shares, the new-message notice and the add-user button.
 public static partial class PhoneScene
 {
     static MultipleCellsController cells;
@@ -43,7 +43,8 @@ public static partial class PhoneScene
         clarie.conectado = B.Sprite("internet_connected");
         clarie.desconectado = B.Sprite("internet_disconnected");
         clarie.xdesconectado = B.Sprite("internet_x");
-        chat.AddComponent<ZCorrector>().lugarDasCells = new Vector3(0, 0, 120);
+        // Found when the chat is first opened: the open chat's cells container.
+        chat.transform.Find("Clarie View").gameObject.AddComponent<ZCorrector>().lugarDasCells = new Vector3(0, 0, 120);
         mm.clarie = clarie;
         Entry("Clarie", Messenger_Master.Usuarios.Clarie, chat, true);
 
@@ -54,7 +55,7 @@ public static partial class PhoneScene
         tall.LC = lc;
         tall.Scan = scanLine;
         tall.BOA = boa;
-        GameObject gif = B.Obj("Tall Stranger Gif", chat);
+        GameObject gif = B.Obj("Tall Stranger Gif", chat.transform.Find("Tall Stranger View").gameObject);
         EscrevendoGIF escrevendo = gif.AddComponent<EscrevendoGIF>();
         escrevendo.holder = (RectTransform)gif.transform;
         escrevendo.C = new GameObject[4];
@@ -89,21 +90,25 @@ public static partial class PhoneScene
         return history;
     }
 
-    // A contact's chat root (inactive until the build ends or the contact is added): its Canvas (off: hidden),
-    // title, typing dots, the text the controller measures lines with, and the scroller.
+    // A contact's chat root (inactive until the build ends or the contact is added): the text the controller measures
+    // lines with, and what is seen of the chat (hidden until its list entry opens it): title, typing dots and the
+    // scroller, whose container and padders the scroller keeps (the controllers read them even while it is hidden).
     static GameObject ChatRoot(string name, out GameObject prisma, out GameObject measure, out GameObject scroller)
     {
         GameObject root = B.Obj(name + " Chat", chats, false);
-        root.AddComponent<Canvas>().enabled = false;
-        B.Text(name + " Chat Title", root, name);
-        prisma = B.Obj(name + " Typing", root);
+        measure = B.Text(name + " Measure", root, "", false).gameObject;
+        GameObject view = B.Obj(name + " View", root, false);
+        B.Text(name + " Chat Title", view, name);
+        prisma = B.Obj(name + " Typing", view);
         for (int i = 1; i <= 3; i++)
         {
             B.Image("Dot " + i, prisma, "typing_dot", false);
         }
-        measure = B.Text(name + " Measure", root, "", false).gameObject;
-        scroller = B.Obj(name + " Scroller", root);
+        scroller = B.Obj(name + " Scroller", view);
         scroller.AddComponent<EnhancedScroller>();
+        GameObject container = B.Obj("Container", scroller);
+        B.Obj("First Padder", container);
+        B.Obj("Last Padder", container);
         return root;
     }
 
@@ -127,10 +132,10 @@ public static partial class PhoneScene
         }
     }
 
-    // The contact's cells controller: cell prefabs from the shared MultipleCellsController, its own typing cells.
+    // The contact's cells controller (on the chat root, which always runs): cell prefabs from the shared MultipleCellsController, its own typing cells.
     static T Cells<T>(GameObject scroller, string name, MonoBehaviour controller) where T : MonoBehaviour
     {
-        T mcc = scroller.AddComponent<T>();
+        T mcc = scroller.transform.parent.parent.gameObject.AddComponent<T>();
         B.Field(mcc, "scroller", scroller.GetComponent<EnhancedScroller>());
         B.Field(mcc, "MCCC", cells);
         B.Field(mcc, "HC", controller);
@@ -148,6 +153,7 @@ public static partial class PhoneScene
         button.quem = quem;
         button.messengerMaster = mm;
         button.chat = chat;
+        button.tela = chat.transform.Find(name + " View").gameObject;
         button.lista = list ?? chatList;
         button.voltar = chatClose.gameObject;
         button.nome = B.Text(name + " Name", go, name);

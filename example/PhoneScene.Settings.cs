@@ -75,7 +75,7 @@ public static partial class PhoneScene
         credits.CM = visualizerClose;
         credits.fileImage = fi;
         reset = Row<Set_reset>("Reset", page, false);
-        reset.aviso = B.Obj("Reset Question", settingsWindow, false);
+        reset.aviso = B.Obj("Reset Question", overlays, false);
         reset.pergunta = B.Text("Reset Question Text", reset.aviso);
         reset.sim = B.Text("Reset Yes Label", B.Button("Reset Yes", reset.aviso, null, reset.Reiniciar).gameObject);
         reset.não = B.Text("Reset No Label", B.Button("Reset No", reset.aviso, null, reset.Cancelar).gameObject);

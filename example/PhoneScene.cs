@@ -182,7 +182,6 @@ public static partial class PhoneScene
         lc.UiTitulos = titles;
 
         boa.OP = op;
-        boa.icones = icones;
 
         // Back (the phone's back key) and the shutdown question.
         back = B.Obj("Back", canvas).AddComponent<BackButton>();

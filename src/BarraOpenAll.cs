@@ -1,11 +1,10 @@
 using System.Collections;
 using UnityEngine;
 
-//Abre as janelas do menu: fecha as outras, esconde os ícones, mostra a barra de carregamento e abre a janela
+//Abre as janelas do menu: fecha as outras, mostra a barra de carregamento e abre a janela (que esconde os ícones: CagarNoPau)
 public class BarraOpenAll : MonoBehaviour
 {
     public OpenMessenger OP;
-    public GameObject icones;
     public RectTransform barra;
     public float largura = 300;
 
@@ -16,7 +15,6 @@ public class BarraOpenAll : MonoBehaviour
         {
             OP.Checagem();
         }
-        icones.SetActive(false);
         StartCoroutine(Barrinha(janela, true));
     }
 

@@ -5,7 +5,8 @@ public class MessengerButton : MonoBehaviour
 {
     public Messenger_Master.Usuarios quem;
     public Messenger_Master messengerMaster;
-    public GameObject chat;      //a raiz do chat (o Canvas dele mostra ou esconde a conversa)
+    public GameObject chat;      //a raiz do chat (a história dele)
+    public GameObject tela;      //o que se vê do chat: ligado só com ele aberto
     public GameObject lista;     //a lista de onde o chat é aberto
     public GameObject voltar;    //o botão de voltar para a lista (ChatClose)
     public Text nome;
@@ -18,7 +19,7 @@ public class MessengerButton : MonoBehaviour
         {
             messengerMaster.Ativarusuario(quem, true, false);
         }
-        chat.GetComponent<Canvas>().enabled = true;
+        tela.SetActive(true);
         lista.SetActive(false);
         voltar.SetActive(true);
         messengerMaster.usuario = quem;
@@ -27,7 +28,7 @@ public class MessengerButton : MonoBehaviour
     //Esconde o chat e volta para a lista
     public void Fechar()
     {
-        chat.GetComponent<Canvas>().enabled = false;
+        tela.SetActive(false);
         lista.SetActive(true);
         voltar.SetActive(false);
     }
