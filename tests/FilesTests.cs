@@ -52,7 +52,8 @@ public class FilesTests : GameTest
         Assert.Contains("Incorreto \"Wrong password\"", Send("wrong"));
         Wait(1);
         Assert.Contains("*Enviar", Screen);
-        Send("hope");
+        // the password a contact sent: the eye looks, and Maddison joins the messenger
+        Assert.Contains("Eye [the_eye]", Send("hope"));
         Wait(0.5f);
         Assert.Contains("Path \"New Folder\"", Screen);
         Assert.Contains("*aaaHD", Screen);
@@ -71,6 +72,10 @@ public class FilesTests : GameTest
         Click("Folder Back");
         Assert.Contains("Path \"Loopanic\"", Screen);
         Assert.Contains("*LoopPasstxt", Screen);
+        Click("Back");
+        Click("Messenger");
+        Wait(1);
+        Assert.Contains("*Maddison", Screen);
     }
 
     [Fact]

@@ -103,6 +103,29 @@ public class MessengerStoryTests : ChatTest
     }
 
     [Fact]
+    public void TheSongClarieSendsIsDownloadedThenPlaysInTheMusicPlayer()
+    {
+        // saved back online after the first drop, before the song (92X, her event 8)
+        Saved(new[] { 1, 0 }, Upto(18).Where(i => i != 8).ToArray(), Eventos.AcabouPrimairaParteRory);
+        OpenChat("Clarie");
+        WaitFor("*Option \"Download\"", 100000);
+        Click("Option");
+        Click("Send");
+        WaitFor("Download Title \"Download: ForTheWorse\"", 100);
+        Click("Download");
+        WaitFor("Download Message \"File downloaded\"", 10);
+        Click("Download Close");
+        Click("Back");
+        Click("Back");
+        Click("Music");
+        Wait(1);
+        Click("For the worse");
+        Wait(1);
+        Assert.Contains("\"       For the worse\"", Screen);
+        Assert.Equal("For the worse", GameObject.Find("EventSystem").GetComponent<MusicPlayer2>().source.clip.name);
+    }
+
+    [Fact]
     public void AfterTheCountdownDropClarieSendsAFileThatDownloadsOnAClick()
     {
         // saved after the song (92X): the next drop is the special one, with the countdown
@@ -122,6 +145,12 @@ public class MessengerStoryTests : ChatTest
         Click("Download Close");
         Assert.DoesNotContain("Download Message", Screen);
         WaitFor("*Option 2 \"Got it.\"", 100000);
+        // the received file is in the files app
+        Click("Chat Back");
+        Click("Back");
+        Click("Files");
+        Wait(1);
+        Assert.Contains("*aaa [", Screen);
     }
 
     [Fact]
