@@ -154,7 +154,7 @@ public class SettingsTests : GameTest
         Runtime.Click(GameObject.Find("Reset Yes"));
         string[] kept = File.ReadAllLines(Path.Combine(data, "PlayerPrefs.txt"));
         Assert.Equal(new[] { "i\tHighScore\t42", "i\tspookyy\t1" }, kept);
-        Assert.Contains(("Loopanic", 42.0), PlayGamesPlatform.Reported);
+        Assert.Contains(("Loopanic", 42L), PlayGamesPlatform.Reported);
         Wait(1);
         Assert.Contains("*Log In", Screen);
 

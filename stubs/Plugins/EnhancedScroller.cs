@@ -30,7 +30,6 @@ namespace EnhancedUI.EnhancedScroller
 
     public class EnhancedScrollerCellView : MonoBehaviour
     {
-        public string cellIdentifier;
         [NonSerialized] public int cellIndex, dataIndex;
         [NonSerialized] internal EnhancedScrollerCellView prefab;   // the prefab this view was made from
     }
@@ -42,10 +41,8 @@ namespace EnhancedUI.EnhancedScroller
         [NonSerialized] IEnhancedScrollerDelegate del;
         [NonSerialized] readonly List<EnhancedScrollerCellView> recycled = new List<EnhancedScrollerCellView>();
         [NonSerialized] Transform container, recycledRoot;
-        [NonSerialized] int lastJump = -1;
 
         public IEnhancedScrollerDelegate Delegate { get => del; set => del = value; }
-        public int LastJumpIndex => lastJump;   // stand-in only: the data index of the last JumpToDataIndex
 
         void Awake() => Ensure();
 
@@ -105,11 +102,10 @@ namespace EnhancedUI.EnhancedScroller
             return view;
         }
 
+        // Every cell is in view: there is nothing to scroll to.
         public void JumpToDataIndex(int dataIndex, float scrollerOffset = 0, float cellOffset = 0, bool useSpacing = true,
-            TweenType tweenType = TweenType.immediate, float tweenTime = 0, Action jumpComplete = null)
+            TweenType tweenType = TweenType.immediate, float tweenTime = 0)
         {
-            lastJump = dataIndex;
-            jumpComplete?.Invoke();
         }
     }
 }

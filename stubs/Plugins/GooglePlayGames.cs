@@ -1,5 +1,5 @@
-// Stand-in for the Google Play Games plug-in (GooglePlayGames): the sign-in/achievements service; reported achievement
-// progress and leaderboard scores are kept in PlayGamesPlatform.Reported and every report succeeds.
+// Stand-in for the Google Play Games plug-in (GooglePlayGames): the sign-in/achievements service; the leaderboard scores
+// reported are kept in PlayGamesPlatform.Reported and every report succeeds.
 using System;
 using System.Collections.Generic;
 
@@ -8,15 +8,9 @@ namespace GooglePlayGames
     public class PlayGamesPlatform
     {
         public static PlayGamesPlatform Instance { get; } = new PlayGamesPlatform();
-        public static readonly List<(string Id, double Progress)> Reported = new List<(string, double)>();
+        public static readonly List<(string Board, long Score)> Reported = new List<(string, long)>();
 
-        public void ReportProgress(string achievementID, double progress, Action<bool> callback)
-        {
-            Reported.Add((achievementID, progress));
-            callback?.Invoke(true);
-        }
-
-        // Leaderboard score (Load_Save reports the Loopanic high score): kept in Reported as (board, score).
+        // Load_Save reports the Loopanic high score.
         public void ReportScore(long score, string board, Action<bool> callback)
         {
             Reported.Add((board, score));

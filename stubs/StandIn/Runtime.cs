@@ -100,7 +100,7 @@ namespace StandIn
         }
 
         // A tap on the object (only when active in the hierarchy): OnMouseDown, OnMouseUpAsButton, OnMouseUp to its enabled
-        // behaviours, unless all its Collider2Ds are disabled; then the onClick of its enabled, interactable Button.
+        // behaviours, unless all its Collider2Ds are disabled; then the onClick of its enabled Button.
         // Destroys requested meanwhile happen when the click ends. Returns true if anything received the click.
         public static bool Click(GameObject go)
         {
@@ -116,7 +116,7 @@ namespace StandIn
                         if (b.enabled && !b.destroyed) received |= Engine.Send(b, message);
                 }
             var button = go.GetComponent<UnityEngine.UI.Button>();
-            if (button != null && button.enabled && button.interactable && go.activeInHierarchy)
+            if (button != null && button.enabled && go.activeInHierarchy)
             {
                 button.onClick.Invoke();
                 received = true;

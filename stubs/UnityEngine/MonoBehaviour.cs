@@ -24,11 +24,9 @@ namespace UnityEngine
         public void StopCoroutine(string methodName) => Scheduler.Stop(c => ReferenceEquals(c.owner, this) && c.method == methodName);
         public void StopCoroutine(IEnumerator routine) => Scheduler.Stop(c => ReferenceEquals(c.owner, this) && ReferenceEquals(c.routine, routine));
         public void StopCoroutine(Coroutine routine) => Scheduler.Stop(c => ReferenceEquals(c, routine));
-        public void StopAllCoroutines() => Scheduler.Stop(c => ReferenceEquals(c.owner, this));
 
         public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, 0);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
-        public void CancelInvoke() => Engine.Invokes.ForEach(i => { if (ReferenceEquals(i.Owner, this)) i.Dead = true; });
 
         public static void print(object message) => Debug.Log(message);
     }

@@ -14,10 +14,8 @@ namespace UnityEngine
         static string FilePath => Path.Combine(Application.persistentDataPath, "PlayerPrefs.txt");
 
         public static int GetInt(string key, int defaultValue = 0) => Values.TryGetValue(key, out var v) && v is int i ? i : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0f) => Values.TryGetValue(key, out var v) && v is float f ? f : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Values.TryGetValue(key, out var v) && v is string s ? s : defaultValue;
         public static void SetInt(string key, int value) => Values[key] = value;
-        public static void SetFloat(string key, float value) => Values[key] = value;
         public static void SetString(string key, string value) => Values[key] = value ?? "";
         public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteKey(string key) => Values.Remove(key);
@@ -28,8 +26,8 @@ namespace UnityEngine
             var sb = new StringBuilder();
             foreach (var kv in Values)
             {
-                string type = kv.Value is int ? "i" : kv.Value is float ? "f" : "s";
-                string text = kv.Value is float f ? f.ToString("R", CultureInfo.InvariantCulture) : kv.Value is int i ? i.ToString(CultureInfo.InvariantCulture) : (string)kv.Value;
+                string type = kv.Value is int ? "i" : "s";
+                string text = kv.Value is int i ? i.ToString(CultureInfo.InvariantCulture) : (string)kv.Value;
                 sb.Append(type).Append('\t').Append(Escape(kv.Key)).Append('\t').Append(Escape(text)).Append('\n');
             }
             File.WriteAllText(FilePath, sb.ToString());
@@ -45,7 +43,6 @@ namespace UnityEngine
                 if (p.Length != 3) continue;
                 string key = Unescape(p[1]), text = Unescape(p[2]);
                 if (p[0] == "i" && int.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var i)) values[key] = i;
-                else if (p[0] == "f" && float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out var f)) values[key] = f;
                 else if (p[0] == "s") values[key] = text;
             }
         }

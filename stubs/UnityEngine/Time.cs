@@ -5,6 +5,5 @@ namespace UnityEngine
     {
         public static float time => (float)Engine.Now;
         public static float deltaTime => StandIn.Runtime.FrameTime;
-        public static int frameCount => Engine.Frame;
     }
 }

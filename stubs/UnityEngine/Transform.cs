@@ -36,8 +36,6 @@ namespace UnityEngine
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
         public IEnumerator GetEnumerator() => children.ToArray().GetEnumerator();
-        public int GetSiblingIndex() => parentT is null ? 0 : parentT.children.IndexOf(this);
-        public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
 
         public void SetSiblingIndex(int index)
         {
@@ -94,7 +92,7 @@ namespace UnityEngine
         public Vector2 sizeDelta { get => size; set => size = value; }
         public Rect rect => new Rect(-size.x / 2, -size.y / 2, size.x, size.y);
 
-        public Vector2 anchoredPosition
+        internal Vector2 anchoredPosition
         {
             get => new Vector2(localPos.x, localPos.y);
             set => localPos = new Vector3(value.x, value.y, localPos.z);

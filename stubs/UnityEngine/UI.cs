@@ -13,7 +13,6 @@ namespace UnityEngine.Events
         [NonSerialized] readonly List<UnityAction> calls = new List<UnityAction>();
 
         public void AddListener(UnityAction call) => calls.Add(call);
-        public void RemoveAllListeners() => calls.Clear();
 
         public void Invoke()
         {
@@ -116,14 +115,12 @@ namespace UnityEngine.UI
         public class ButtonClickedEvent : UnityEvent { }
         ButtonClickedEvent m_OnClick = new ButtonClickedEvent();
         public ButtonClickedEvent onClick { get => m_OnClick; set => m_OnClick = value; }
-        public bool interactable { get; set; } = true;
     }
 
     public class ScrollRect : Behaviour
     {
         public bool horizontal { get; set; } = true;
         public bool vertical { get; set; } = true;
-        public float verticalNormalizedPosition { get; set; }
     }
 
     public class GridLayoutGroup : Behaviour
@@ -135,6 +132,5 @@ namespace UnityEngine.UI
     public class LayoutElement : Behaviour
     {
         public float minHeight { get; set; } = -1;
-        public float preferredHeight { get; set; } = -1;
     }
 }
