@@ -191,6 +191,9 @@ public class MessengerStoryTests : ChatTest
         WaitFor("*End Continue", 10);
         Assert.Contains("End Credits Label \"Credits\"", Screen);
         Assert.Contains("End Restart Label \"Restart\"", Screen);
+        Click("End Restart");
+        Assert.Contains("Reset Question Text \"Erase all progress?\"", Screen);
+        Click("Reset No");
         Click("End Continue");
         Assert.Contains("*Messenger", Screen);
         Assert.True(PlayerPrefsX.GetBool("skipper"));
