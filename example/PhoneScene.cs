@@ -19,7 +19,6 @@ public static partial class PhoneScene
     static BarraOpenFiles boFiles;
     static BarraOpenLoopanic boLoopanic;
     static BarraOpenSettings boSettings;
-    static BarraOpen barraOpen;
     static BackButton back;
     static BugDeSumirTudo guard;
     static MusicPlayer2 mp2;
@@ -75,7 +74,7 @@ public static partial class PhoneScene
         AudioDistortionFilter distortion = eventSystem.AddComponent<AudioDistortionFilter>();
         distortion.enabled = false;
         op = eventSystem.AddComponent<OpenMessenger>();
-        barraOpen = eventSystem.AddComponent<BarraOpen>();
+        eventSystem.AddComponent<BarraOpen>();
         boa = eventSystem.AddComponent<BarraOpenAll>();
         boFiles = eventSystem.AddComponent<BarraOpenFiles>();
         boLoopanic = eventSystem.AddComponent<BarraOpenLoopanic>();

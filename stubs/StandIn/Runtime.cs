@@ -133,7 +133,7 @@ namespace StandIn
             if (!Engine.InFrame) Engine.FlushDestroys();
         }
 
-        // Set by Application.Quit (the game asked to close): the start stops reading commands.
+        // Set by Quit (also when the game asks to close): the start stops reading commands.
         public static bool QuitRequested;
 
         // The app goes to the background first, as a phone does before it closes an app: OnApplicationPause(true)

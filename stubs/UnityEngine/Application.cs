@@ -16,9 +16,6 @@ namespace UnityEngine
 
         static string dataPath;
 
-        // Closes the game: OnApplicationQuit and the prefs are saved (StandIn.Runtime.Quit).
-        public static void Quit() => StandIn.Runtime.Quit();
-
         // From Runtime.Reset's argument, else UNITY_PERSISTENT_DATA_PATH, else LocalApplicationData/PhoneGame.
         public static string persistentDataPath => dataPath ??= SetDataPath(null);
 
