@@ -117,7 +117,7 @@ public class Certeza : MonoBehaviour {
 				PlayerPrefsX.SetBool("spookyy", true);
 				PlayerPrefs.Save();
 				load_save.LoadSpooky();
-				StartCoroutine(PrepararUsuarioFun(LC.Senha[0, 6]));
+				StartCoroutine(PrepararUsuarioFun(LC.Senha[(int)LC.ling, 6]));
 			} else if(senhaField.text.ToUpper() == "FASSSSSSSST"){
 				PlayerPrefsX.SetBool("skipper", true);
 				PlayerPrefs.Save();

@@ -224,7 +224,7 @@ public class Messenger_Master : MonoBehaviour
         download.titulo.text = LC.BaixandoFake[(int)LC.ling, 1] + ": " + arquivo;
     }
 
-    //Adicionar usuário: só os contatos que alguém já contou que existem
+    //Adicionar usuário: HOTLINE e CATWHISPER entram a qualquer hora; qualquer outro nome é recusado
     public bool ChecarUsuario(string senha)
     {
         Usuarios quem;
