@@ -14,13 +14,4 @@ public class File_Trash : MonoBehaviour
         FM.trash = !FM.trash;
         x.sprite = FM.trash ? apagando : normal;
     }
-
-    //Fechar o app de arquivos tira o modo de apagar (na lixeira um toque restaura)
-    void OnDisable()
-    {
-        if (FM.trash)
-        {
-            OnMouseUpAsButton();
-        }
-    }
 }

@@ -179,8 +179,7 @@ public class FilesTests : GameTest
         Assert.Contains("*aaa", Screen);
         Assert.DoesNotContain("*Report", Screen);
         Assert.DoesNotContain("*001", Screen);
-        Click("Trash Mode");
-        Click("Back");   // leaving the app ends trash mode: a click in the trash restores
+        Click("Back");
         Click("Trash");
         Wait(1);
         Assert.Contains("*Report", Screen);
