@@ -15,7 +15,6 @@ namespace EnhancedUI
         public void Add(T item) { items.Add(item); Count = items.Count; }
         public void RemoveAt(int i) { items.RemoveAt(i); Count = items.Count; }
         public bool Contains(T item) => items.Contains(item);
-        public void Clear() { items.Clear(); Count = 0; }
     }
 }
 
@@ -30,7 +29,6 @@ namespace EnhancedUI.EnhancedScroller
 
     public class EnhancedScrollerCellView : MonoBehaviour
     {
-        [NonSerialized] public int cellIndex, dataIndex;
         [NonSerialized] internal EnhancedScrollerCellView prefab;   // the prefab this view was made from
     }
 
@@ -82,7 +80,6 @@ namespace EnhancedUI.EnhancedScroller
             {
                 var view = del.GetCellView(this, i, i);
                 if (view == null) continue;
-                view.dataIndex = view.cellIndex = i;
                 var rt = (RectTransform)view.transform;
                 rt.sizeDelta = new Vector2(rt.sizeDelta.x, sizes[i]);
                 view.transform.SetParent(container, false);

@@ -4,6 +4,4 @@ using UnityEngine;
 public class GlitchEffect : MonoBehaviour
 {
     public float intensity = 1f;
-    public float flipIntensity;
-    public float colorIntensity;
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Google Play Games plug-in (GooglePlayGames): the sign-in/achievements service; the leaderboard scores
-// reported are kept in PlayGamesPlatform.Reported and every report succeeds.
+// reported are kept in PlayGamesPlatform.Reported.
 using System;
 using System.Collections.Generic;
 
@@ -14,7 +14,6 @@ namespace GooglePlayGames
         public void ReportScore(long score, string board, Action<bool> callback)
         {
             Reported.Add((board, score));
-            callback?.Invoke(true);
         }
     }
 }

@@ -43,7 +43,7 @@ namespace StandIn
 
         // One frame: pending scene loads, pending Starts, Update, Invokes, coroutines (null/time/async), LeanTween tweens,
         // audio clocks, LateUpdate, OnGUI, end-of-frame coroutines, deferred destroys, then time += FrameTime.
-        public static void Step()
+        static void Step()
         {
             Engine.InFrame = true;
             try
@@ -126,7 +126,7 @@ namespace StandIn
         }
 
         // OnApplicationPause(paused) (or the parameterless form) to every behaviour that has had its Awake.
-        public static void Pause(bool paused)
+        static void Pause(bool paused)
         {
             foreach (var b in Engine.Behaviours.ToArray())
                 if (b.awoken && !b.destroyed) Engine.Send(b, "OnApplicationPause", paused);

@@ -21,7 +21,7 @@ namespace UnityEngine
         public bool loop { get; set; }
         public float volume { get; set; } = 1f;
         public float pitch { get; set; } = 1f;
-        public float time { get => played; set => played = value; }
+        public float time => played;
         public bool isPlaying => playing && !paused && enabledField && !destroyed && go.activeInHierarchy;
 
         // Assigning a different clip stops playback; the same clip changes nothing.

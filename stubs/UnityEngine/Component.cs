@@ -11,7 +11,6 @@ namespace UnityEngine
         public GameObject gameObject => go;
         public Transform transform => go?.rt;
         public override string name { get => go?.name; set { if (!(go is null)) go.name = value; } }
-        public string tag { get => go?.tag; set { if (!(go is null)) go.tag = value; } }
         public T GetComponent<T>() => go is null ? default : go.GetComponent<T>();
         public T GetComponentInChildren<T>() => go is null ? default : go.GetComponentInChildren<T>();
     }

@@ -13,7 +13,6 @@ namespace UnityEngine
         internal bool active = true, activeCached, isAsset;
         internal SceneData scene;   // meaningful on roots: the scene the object belongs to
 
-        public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
 
         internal GameObject(string name, bool refresh)

@@ -22,8 +22,6 @@ namespace UnityEngine
 
         // Stops only the coroutines started with StartCoroutine(methodName) on this behaviour.
         public void StopCoroutine(string methodName) => Scheduler.Stop(c => ReferenceEquals(c.owner, this) && c.method == methodName);
-        public void StopCoroutine(IEnumerator routine) => Scheduler.Stop(c => ReferenceEquals(c.owner, this) && ReferenceEquals(c.routine, routine));
-        public void StopCoroutine(Coroutine routine) => Scheduler.Stop(c => ReferenceEquals(c, routine));
 
         public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, 0);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);

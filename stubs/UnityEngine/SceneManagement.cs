@@ -30,11 +30,9 @@ namespace UnityEngine.SceneManagement
         public static void LoadScene(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single) => Queue(Lookup(sceneBuildIndex, null), mode, null);
         public static void LoadScene(string sceneName, LoadSceneMode mode = LoadSceneMode.Single) => Queue(Lookup(-1, sceneName), mode, null);
         public static AsyncOperation LoadSceneAsync(int sceneBuildIndex, LoadSceneMode mode = LoadSceneMode.Single) => Queue(Lookup(sceneBuildIndex, null), mode, new AsyncOperation());
-        public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode = LoadSceneMode.Single) => Queue(Lookup(-1, sceneName), mode, new AsyncOperation());
 
         // Destroys the scene's objects (deferred like Destroy); the scene stops counting as loaded at once.
         public static bool UnloadScene(int sceneBuildIndex) => Unload(Loaded.Find(s => s.BuildIndex == sceneBuildIndex));
-        public static bool UnloadScene(string sceneName) => Unload(Loaded.Find(s => s.Name == sceneName));
 
         static Entry Lookup(int index, string name)
         {
