@@ -224,7 +224,7 @@ public class MessengerStoryTests : ChatTest
         Click("Add User");
         Assert.Null(Player.Type("Senha Input", "3spooky5me"));
         Click("Enviar");
-        Assert.Contains("Incorreto \"Modo assustador liberado\"", Screen);
+        Assert.Contains("Incorreto \"Spooky mode unlocked\"", Screen);
         Wait(2);
         Assert.Null(Player.Type("Senha Input", "sendlog"));
         Click("Enviar");

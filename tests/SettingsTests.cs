@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using GooglePlayGames;
 using StandIn;
@@ -152,11 +151,13 @@ public class SettingsTests : GameTest
         Assert.DoesNotContain("Reset Question", Screen);
         Click("Reset");
         Runtime.Click(GameObject.Find("Reset Yes"));
-        string[] kept = File.ReadAllLines(Path.Combine(data, "PlayerPrefs.txt"));
-        Assert.Equal(new[] { "i\tHighScore\t42", "i\tspookyy\t1" }, kept);
         Assert.Contains(("Loopanic", 42L), PlayGamesPlatform.Reported);
         Wait(1);
         Assert.Contains("*Log In", Screen);
+        Restart();
+        Assert.Equal(42, PlayerPrefs.GetInt("HighScore"));
+        Assert.True(PlayerPrefsX.GetBool("spookyy"));
+        Assert.False(PlayerPrefs.HasKey("effects") || PlayerPrefs.HasKey("skipper"));
 
         // Without a high score nothing is reported and nothing but the unlocks is kept.
         PlayGamesPlatform.Reported.Clear();
@@ -167,8 +168,10 @@ public class SettingsTests : GameTest
         Assert.Contains(Box("Spooky", false), Screen);
         Click("Reset");
         Runtime.Click(GameObject.Find("Reset Yes"));
-        Assert.Equal(new[] { "i\tspookyy\t1", "i\tskipper\t1" }, File.ReadAllLines(Path.Combine(data, "PlayerPrefs.txt")));
         Assert.Empty(PlayGamesPlatform.Reported);
+        Restart();
+        Assert.True(PlayerPrefsX.GetBool("spookyy") && PlayerPrefsX.GetBool("skipper"));
+        Assert.False(PlayerPrefs.HasKey("HighScore") || PlayerPrefs.HasKey("effects"));
         NoErrors();
     }
 
