@@ -308,16 +308,13 @@ public static partial class PhoneScene
         return fade;
     }
 
-    // The list's "Add user" button: the Certeza dialog asks a user name (Messenger_Master.ChecarUsuario, cheat codes).
+    // The list's "Add user" button: Messenger_Master.AdicionarUsuario has the Certeza dialog ask a user name.
     static void AddUserButton()
     {
         GameObject add = B.Obj("Add User", chatList);
         Language(B.Text("Add User Label", add, "Add user"), h => h.adicionarTitulo = true);
-        B.Button(add, () =>
-        {
-            certeza.gameObject.SetActive(true);
-            certeza.MostrarAviso(LC.Messenger_Usuario[(int)LC.ling, 4], false, false, false, true, false);
-        });
+        mm.certeza = certeza;
+        B.Button(add, mm.AdicionarUsuario);
     }
 }
 

@@ -26,6 +26,7 @@ public class Messenger_Master : MonoBehaviour
     public Transform avisos;     //onde os avisos de conexão aparecem
     public DownloadingFile download;
     public GameObject olho;
+    public Certeza certeza;      //a janela que pede o nome do usuário a adicionar
 
     //a Clarie parada no C63 ou no 78X, vista no quadro anterior (para saber se o Tall a encontrou parada)
     private string paradaAntes = "";
@@ -222,6 +223,13 @@ public class Messenger_Master : MonoBehaviour
         download.gameObject.SetActive(false);
         download.gameObject.SetActive(true);
         download.titulo.text = LC.BaixandoFake[(int)LC.ling, 1] + ": " + arquivo;
+    }
+
+    //O botão de adicionar usuário: a janela pede o nome (ChecarUsuario ou um código)
+    public void AdicionarUsuario()
+    {
+        certeza.gameObject.SetActive(true);
+        certeza.MostrarAviso(LC.Messenger_Usuario[(int)LC.ling, 4], false, false, false, true, false);
     }
 
     //Adicionar usuário: só os contatos que alguém já contou que existem
