@@ -236,7 +236,7 @@ public static partial class PhoneScene
         return window;
     }
 
-    // A desktop icon: its picture, the pressed square and the label "Text" (the menu entries LC translates).
+    // A desktop icon: its picture, the pressed square and the label "Text" (the menu entries LC translates, underlined).
     static SelectSquareAll Icon(string name, int menu, SelectSquareAll.Tipo tipo, GameObject window, out Image picture)
     {
         GameObject icon = B.Obj(name, icones);
@@ -253,6 +253,10 @@ public static partial class PhoneScene
         {
             menuTexts[menu] = select.text;
             menuIcons[menu] = icon;
+            // Underlined in the scene as LC.Underline underlines it again on each change of language.
+            Underline underline = select.text.gameObject.AddComponent<Underline>();
+            underline.casoEspecial = true;
+            underline.alturaEspecial = -0.5f;
         }
         return select;
     }
