@@ -8,7 +8,8 @@ public static class Program
     public static void Main(string[] args)
     {
         Runtime.RealTime = Array.IndexOf(args, "--fast") < 0;
-        GameStart.Begin();
+        // Unity seeds Random from the clock at each start (the tests keep a fixed seed).
+        GameStart.Begin(null, Environment.TickCount);
         Console.Write(PhoneScreen.Text());
         string line;
         while ((line = Runtime.QuitRequested ? null : Console.ReadLine()) != null)
