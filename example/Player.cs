@@ -48,7 +48,7 @@ public static class Player
         switch (verb)
         {
             case "click":
-                return Click(rest);
+                return Click(rest.Length > 1 && rest.StartsWith("\"") && rest.EndsWith("\"") ? rest.Substring(1, rest.Length - 2) : rest);
             case "type":
                 string name = rest, text = "";
                 if (rest.StartsWith("\""))
