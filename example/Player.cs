@@ -41,13 +41,15 @@ public static class Player
     public static string Command(string line, out bool quit)
     {
         quit = false;
-        line = line.Trim();
+        // The typed text stays as typed, a trailing space too (the line comes without its end).
+        line = line.TrimStart();
         int space = line.IndexOf(' ');
         string verb = space < 0 ? line : line.Substring(0, space);
-        string rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+        string rest = space < 0 ? "" : line.Substring(space + 1);
         switch (verb)
         {
             case "click":
+                rest = rest.Trim();
                 return Click(rest.Length > 1 && rest.StartsWith("\"") && rest.EndsWith("\"") ? rest.Substring(1, rest.Length - 2) : rest);
             case "type":
                 string name = rest, text = "";
@@ -55,7 +57,8 @@ public static class Player
                 {
                     int end = rest.IndexOf('"', 1);
                     name = rest.Substring(1, end - 1);
-                    text = rest.Substring(end + 1).Trim();
+                    text = rest.Substring(end + 1);
+                    text = text.StartsWith(" ") ? text.Substring(1) : text;
                 }
                 else if (rest.Contains(" "))
                 {
