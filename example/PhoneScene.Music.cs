@@ -19,10 +19,9 @@ public static partial class PhoneScene
         mp2.musicfile = new[] { false, true, true, true, true, true, true, true };
         mp2.musicexiste = new[] { false, true, true, true, true, true, true, true };
 
-        // The song list: a scroll holding the content the song buttons are created in.
+        // The song list: a scroll holding the content the song buttons are created in; scrolling it calls ScrollBug.musicas.
         GameObject list = B.Obj("Song List", musicWindow);
-        list.AddComponent<ScrollRect>();
-        list.AddComponent<ScrollBug>();
+        list.AddComponent<ScrollRect>().onValueChanged.AddListener(list.AddComponent<ScrollBug>().musicas);
         GameObject content = B.Obj("Content", list);
         mp2.content = content;
         mp2.CS = content.AddComponent<ChildSlave>();

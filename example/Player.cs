@@ -4,17 +4,30 @@ using StandIn;
 using UnityEngine;
 using UnityEngine.UI;
 
-// The player's commands: click <object>, type <input field> <text>, wait <seconds>, screen, quit.
+// The player's commands: click <object>, drag <object>, type <input field> <text>, wait <seconds>, screen, quit.
 public static class Player
 {
     public static string Click(string name)
+    {
+        return Press(name, false);
+    }
+
+    // drag: a press on the object that moves before it is released (e.g. scrolling the song list from a song).
+    static string Press(string name, bool drag)
     {
         GameObject go = PhoneScreen.Find(name);
         if (go == null)
         {
             return "nothing called \"" + name + "\" on the screen";
         }
-        Runtime.Click(go);
+        if (drag)
+        {
+            Runtime.Drag(go);
+        }
+        else
+        {
+            Runtime.Click(go);
+        }
         Runtime.Run(0.5f);
         return null;
     }
@@ -49,8 +62,9 @@ public static class Player
         switch (verb)
         {
             case "click":
+            case "drag":
                 rest = rest.Trim();
-                return Click(rest.Length > 1 && rest.StartsWith("\"") && rest.EndsWith("\"") ? rest.Substring(1, rest.Length - 2) : rest);
+                return Press(rest.Length > 1 && rest.StartsWith("\"") && rest.EndsWith("\"") ? rest.Substring(1, rest.Length - 2) : rest, verb == "drag");
             case "type":
                 string name = rest, text = "";
                 if (rest.StartsWith("\""))
@@ -81,7 +95,7 @@ public static class Player
                 quit = true;
                 return null;
             default:
-                return "commands: click <object>, type <input field> <text>, wait <seconds>, screen, quit";
+                return "commands: click <object>, drag <object>, type <input field> <text>, wait <seconds>, screen, quit";
         }
     }
 }

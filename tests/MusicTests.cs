@@ -141,4 +141,17 @@ public class MusicTests : GameTest
         Assert.Contains(Song("Mesmerize"), Screen);
         NoErrors();
     }
+
+    [Fact]
+    public void APressOnASongThatTurnsIntoAScrollDoesNotStartIt()
+    {
+        OpenMusic();
+        Assert.True(Runtime.Drag(PhoneScreen.Find("Mesmerize")));
+        Wait(1);
+        Assert.False(Player.source.isPlaying);
+        // The scroll is over at the release: a tap plays the song.
+        Click("Mesmerize");
+        Assert.Equal("Mesmerize", Player.source.clip.name);
+        Assert.True(Player.source.isPlaying);
+    }
 }

@@ -102,7 +102,14 @@ namespace StandIn
         // A tap on the object (only when active in the hierarchy): OnMouseDown, OnMouseUpAsButton, OnMouseUp to its enabled
         // behaviours, unless all its Collider2Ds are disabled; then the onClick of its enabled Button.
         // Destroys requested meanwhile happen when the click ends. Returns true if anything received the click.
-        public static bool Click(GameObject go)
+        public static bool Click(GameObject go) => Press(go, false);
+
+        // A press on the object that moves before it is released, as a finger scrolling a list: after OnMouseDown the move
+        // scrolls the enabled ScrollRect the object lies in (its onValueChanged); the content moves with the finger, so the
+        // release is still over the object (OnMouseUpAsButton, OnMouseUp). A drag is no click: no Button.onClick.
+        public static bool Drag(GameObject go) => Press(go, true);
+
+        static bool Press(GameObject go, bool drag)
         {
             if (go == null || !go.activeInHierarchy) return false;
             bool received = false;
@@ -110,19 +117,35 @@ namespace StandIn
             if (colliders.Count == 0 || colliders.Any(c => c.enabled))
                 foreach (var message in new[] { "OnMouseDown", "OnMouseUpAsButton", "OnMouseUp" })
                 {
+                    if (drag && message == "OnMouseUpAsButton") received |= Scroll(go);
                     // Like SendMessage: not sent to an inactive object, but every behaviour gets it once it is sent.
                     if (!go.activeInHierarchy) break;
                     foreach (var b in go.components.OfType<Behaviour>().ToArray())
                         if (b.enabled && !b.destroyed) received |= Engine.Send(b, message);
                 }
             var button = go.GetComponent<UnityEngine.UI.Button>();
-            if (button != null && button.enabled && go.activeInHierarchy)
+            if (!drag && button != null && button.enabled && go.activeInHierarchy)
             {
                 button.onClick.Invoke();
                 received = true;
             }
             if (!Engine.InFrame) Engine.FlushDestroys();
             return received;
+        }
+
+        // The drag's move: the first enabled ScrollRect from the object up scrolls.
+        static bool Scroll(GameObject go)
+        {
+            for (var t = go.transform; t != null; t = t.parent)
+            {
+                var scroll = t.gameObject.GetComponent<UnityEngine.UI.ScrollRect>();
+                if (scroll != null && scroll.enabled)
+                {
+                    scroll.onValueChanged.Invoke();
+                    return true;
+                }
+            }
+            return false;
         }
 
         // OnApplicationPause(paused) (or the parameterless form) to every behaviour that has had its Awake.

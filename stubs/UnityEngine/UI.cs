@@ -119,6 +119,9 @@ namespace UnityEngine.UI
 
     public class ScrollRect : Behaviour
     {
+        // Unity's passes the new scroll position; the stand-in keeps none, so its listeners take no argument.
+        public class ScrollRectEvent : UnityEvent { }
+        public ScrollRectEvent onValueChanged { get; } = new ScrollRectEvent();
         public bool horizontal { get; set; } = true;
         public bool vertical { get; set; } = true;
     }
