@@ -14,11 +14,7 @@ public static class PhoneScreen
 
     public static string Text()
     {
-        StringBuilder screen = new StringBuilder();
-        foreach (GameObject root in Runtime.Roots)
-        {
-            Print(root, 0, screen);
-        }
+        StringBuilder screen = new StringBuilder(Objects());
         // The camera's image effects (grayscale, fisheye, glitch) colour the whole screen.
         GameObject camera = GameObject.FindGameObjectWithTag("MainCamera");
         foreach (Behaviour effect in camera == null ? new Behaviour[0] : camera.GetComponents<Behaviour>())
@@ -42,6 +38,23 @@ public static class PhoneScreen
             screen.AppendLine("(notification in " + n.Delay + " s: " + n.Title + " - " + n.Message + ")");
         }
         return screen.ToString();
+    }
+
+    // The active objects' lines, indented by hierarchy.
+    static string Objects()
+    {
+        StringBuilder screen = new StringBuilder();
+        foreach (GameObject root in Runtime.Roots)
+        {
+            Print(root, 0, screen);
+        }
+        return screen.ToString();
+    }
+
+    // The objects' lines without their indent.
+    public static string[] Lines()
+    {
+        return Objects().Split('\n').Select(line => line.Trim()).ToArray();
     }
 
     static void Print(GameObject go, int depth, StringBuilder screen)

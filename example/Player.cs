@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using StandIn;
 using UnityEngine;
 using UnityEngine.UI;
@@ -7,6 +9,9 @@ using UnityEngine.UI;
 // The player's commands: click <object>, drag <object>, type <input field> <text>, wait <seconds>, screen, quit.
 public static class Player
 {
+    // What showed during the last click or drag and was gone by its end (e.g. a refusal shown for 0.3 s).
+    public static List<string> Glimpsed = new List<string>();
+
     public static string Click(string name)
     {
         return Press(name, false);
@@ -20,6 +25,7 @@ public static class Player
         {
             return "nothing called \"" + name + "\" on the screen";
         }
+        string[] before = PhoneScreen.Lines();
         if (drag)
         {
             Runtime.Drag(go);
@@ -28,7 +34,10 @@ public static class Player
         {
             Runtime.Click(go);
         }
-        Runtime.Run(0.5f);
+        List<string> seen = new List<string>();
+        Runtime.RunUntil(() => { seen.AddRange(PhoneScreen.Lines()); return false; }, 0.5f);
+        string[] after = PhoneScreen.Lines();
+        Glimpsed = seen.Distinct().Where(line => !before.Contains(line) && !after.Contains(line)).ToList();
         return null;
     }
 
@@ -54,6 +63,7 @@ public static class Player
     public static string Command(string line, out bool quit)
     {
         quit = false;
+        Glimpsed.Clear();
         // The typed text stays as typed, a trailing space too (the line comes without its end).
         line = line.TrimStart();
         int space = line.IndexOf(' ');

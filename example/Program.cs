@@ -25,6 +25,10 @@ public static class Program
             {
                 Console.WriteLine(error);
             }
+            foreach (string shown in Player.Glimpsed)
+            {
+                Console.WriteLine("(for a moment) " + shown);
+            }
             Console.Write(PhoneScreen.Text());
         }
         if (!Runtime.QuitRequested)
