@@ -106,25 +106,25 @@ namespace StandIn
 
         // A press on the object that moves before it is released, as a finger scrolling a list: after OnMouseDown the move
         // scrolls the enabled ScrollRect the object lies in (its onValueChanged); the content moves with the finger, so the
-        // release is still over the object (OnMouseUpAsButton, OnMouseUp). A drag is no click: no Button.onClick.
+        // release is still over the object (OnMouseUpAsButton, OnMouseUp). A drag that scrolls is no click: no Button.onClick.
         public static bool Drag(GameObject go) => Press(go, true);
 
         static bool Press(GameObject go, bool drag)
         {
             if (go == null || !go.activeInHierarchy) return false;
-            bool received = false;
+            bool received = false, scrolled = false;
             var colliders = go.components.OfType<Collider2D>().ToList();
             if (colliders.Count == 0 || colliders.Any(c => c.enabled))
                 foreach (var message in new[] { "OnMouseDown", "OnMouseUpAsButton", "OnMouseUp" })
                 {
-                    if (drag && message == "OnMouseUpAsButton") received |= Scroll(go);
+                    if (drag && message == "OnMouseUpAsButton") received |= scrolled = Scroll(go);
                     // Like SendMessage: not sent to an inactive object, but every behaviour gets it once it is sent.
                     if (!go.activeInHierarchy) break;
                     foreach (var b in go.components.OfType<Behaviour>().ToArray())
                         if (b.enabled && !b.destroyed) received |= Engine.Send(b, message);
                 }
             var button = go.GetComponent<UnityEngine.UI.Button>();
-            if (!drag && button != null && button.enabled && go.activeInHierarchy)
+            if (!scrolled && button != null && button.enabled && go.activeInHierarchy)
             {
                 button.onClick.Invoke();
                 received = true;
