@@ -552,7 +552,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                 MCC._data.Add(new FadeMessageData2 { falar = fala });
                 qualPrecisaSerDeletado = 2;
             } else {
-                if (!MCC._data.Contains(ultimaMensagem2)) {
+                if (!MCC._data.Contains(new MessageData2 { fala = fala })) {
                     ultimaMensagem2 = new MessageData2 { fala = fala };
                     MCC._data.Add(ultimaMensagem2);
                 }
