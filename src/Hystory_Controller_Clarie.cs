@@ -313,7 +313,9 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                     yield return StartCoroutine(EnviarFalaTempo2(fala[i]));
                 }
             }
-            k++;
+            if (cla_path[progressSave] == -1) {
+                k++;
+            }
             objetivoFalaDisable[i] = DateTime.MaxValue;
         }
 
