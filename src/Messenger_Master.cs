@@ -238,10 +238,12 @@ public class Messenger_Master : MonoBehaviour
         return true;
     }
 
-    //O contato entra na lista e a conversa dele começa (guardado); on: online; avisar: mostra o aviso de novo chat
+    //O contato entra na lista e a conversa dele começa (guardado); on: online; avisar: mostra o aviso de novo chat,
+    //só quando ele entra pela primeira vez (a história que o ativa é refeita a cada início)
     public void Ativarusuario(Usuarios quem, bool on, bool avisar)
     {
         MessengerButton c = contatos[(int)quem];
+        avisar = avisar && !PlayerPrefsX.GetBool("ativo_" + quem);
         c.gameObject.SetActive(true);
         c.chat.SetActive(true);
         PlayerPrefsX.SetBool("ativo_" + quem, true);
