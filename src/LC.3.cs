@@ -65,9 +65,10 @@ public partial class LC
         BaixandoFake = new string[,] {
             { "Arquivo baixado", "Download", " enviou um arquivo" },
             { "File downloaded", "Download", " sent you a file" } };
+        //o chat da Cat Whisper lê ao contrário: linha 0 em inglês (Cat_MultipleCellsController)
         Cat = new string[,] {
-            { "---------- Novo chat ----------" },
-            { "---------- New chat ----------" } };
+            { "---------- New chat ----------" },
+            { "---------- Novo chat ----------" } };
         Emergency = new string[,] {
             { "Polícia", "Bombeiros" },
             { "Police", "Firefighters" } };
