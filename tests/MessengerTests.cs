@@ -84,6 +84,39 @@ public class MessengerTests : ChatTest
     }
 
     [Fact]
+    public void RestartsAfterATwoLineAnswerAndRorysFirstPartShowEachLineOnceAndTypeTheNewOnes()
+    {
+        Start();
+        Click("PT");
+        LogIn();
+        OpenChat("Clarie");
+        Choose(1, "Um amigo do Isaac.");
+        WaitFor("Desculpe, precisei sair.", 100000);
+
+        Restart();
+        LogIn();
+        OpenChat("Rory");
+        Choose(1, "Não, sou um amigo.");
+        WaitFor("Sou o Rory. Fale com a Clarie.", 100000);
+        Click("Chat Back");
+        Click("Clarie");
+        WaitFor("O Rory disse que você respondeu.", 100000);
+        Wait(1);
+
+        Restart();
+        LogIn();
+        OpenChat("Clarie");
+        WaitFor("Minha internet está estranha...", 100000);
+        // typed (a fading cell), not shown at once as if said before the restart
+        Assert.Equal("[FadeMessage2]", Cells("Clarie").Last());
+        foreach (string line in new[] { "Alô?", "Amigo? Ele nunca falou de você. Onde ele está?", "Desculpe, precisei sair.",
+            "O Rory disse que você respondeu.", "Minha internet está estranha..." })
+        {
+            Assert.Equal(1, Count("Message \"" + line + "\""));
+        }
+    }
+
+    [Fact]
     public void TallStrangerWritesWhileClarieIsOpenAndTheNoticeOpensHisChat()
     {
         Start();
