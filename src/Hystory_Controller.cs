@@ -51,6 +51,7 @@ public abstract class Hystory_Controller : MonoBehaviour
             yield return null;
         }
         progressSave = 0;
+        precisodeletarultimo = false;   //refeita (troca de língua): a última fala esmaecendo não é mais desta conversa
         Load();
         StartCoroutine(ChamarFala(prefixo + "01"));
     }

@@ -1961,6 +1961,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
 
     IEnumerator Starting() {
         progressSave = 0;
+        k = 0;
 
         yield return StartCoroutine(Load());
 

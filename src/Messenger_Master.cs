@@ -1,4 +1,5 @@
 using System.Collections;
+using EnhancedUI.EnhancedScroller;
 using UnityEngine;
 using UnityEngine.UI;
 //O centro do messenger: os contatos, quem está online, o chat aberto, os avisos e as mensagens entre os contatos
@@ -251,6 +252,23 @@ public class Messenger_Master : MonoBehaviour
         if (avisar)
         {
             MandarAvisoNovaMensagem(quem, true);
+        }
+    }
+
+    //Troca de língua (o botão da língua, depois de cada chat guardar onde está: SalvarParaTrocarLinguagem): cada chat
+    //começa de novo como num início, as células do zero (LoadData) e a história refeita do que foi guardado, na língua nova
+    public void RefazerConversas()
+    {
+        for (int i = 1; i < contatos.Length; i++)
+        {
+            GameObject chat = contatos[i].chat;
+            if (chat.activeSelf)
+            {
+                chat.SendMessage("LoadData");
+                chat.GetComponentInChildren<EnhancedScroller>(true).ReloadData();
+                chat.SetActive(false);
+                chat.SetActive(true);
+            }
         }
     }
 

@@ -117,6 +117,35 @@ public class MessengerTests : ChatTest
     }
 
     [Fact]
+    public void ALanguageChoiceBuildsTheChatsAgainInTheNewLanguageAndTheyGoOn()
+    {
+        Start();
+        Click("EN");
+        LogIn();
+        OpenChat("Clarie");
+        Choose(1, "A friend of Isaac.");
+        WaitFor("Where is he?", 100000);
+        Click("Chat Back");
+        Click("Back");
+        Click("Settings");
+        Wait(1);
+        Click("Language");
+        Click("Button PT");
+        Click("Back");
+        OpenChat("Clarie");
+        WaitFor("Desculpe, precisei sair.", 100000);
+        Assert.Equal(1, Count("Message \"Alô?\""));
+        Assert.Equal(1, Count("Amigo? Ele nunca falou de você. Onde ele está?"));
+        Assert.Contains("Answer \"Um amigo do Isaac.\"", Screen);
+        Assert.DoesNotContain("Hello?", Screen);
+        Click("Chat Back");
+        Click("Rory");
+        Assert.Contains("New Chat \"---------- Novo chat ----------\"", Screen);
+        Assert.Equal(1, Count("Message \"Isaac? É você?\""));
+        Assert.DoesNotContain("Is that you?", Screen);
+    }
+
+    [Fact]
     public void TallStrangerWritesWhileClarieIsOpenAndTheNoticeOpensHisChat()
     {
         Start();

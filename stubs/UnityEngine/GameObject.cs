@@ -65,20 +65,29 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        // Self first, then descendants depth-first; only objects active in the hierarchy (Unity's includeInactive = false).
-        public T GetComponentInChildren<T>()
+        // Self first, then descendants depth-first; only objects active in the hierarchy unless includeInactive.
+        public T GetComponentInChildren<T>(bool includeInactive = false)
         {
-            if (!activeInHierarchy) return default;
+            if (!includeInactive && !activeInHierarchy) return default;
             foreach (var c in components) if (c is T t) return t;
             foreach (var ch in rt.children)
             {
-                var r = ch.go.GetComponentInChildren<T>();
+                var r = ch.go.GetComponentInChildren<T>(includeInactive);
                 if (r != null) return r;
             }
             return default;
         }
 
         public T AddComponent<T>() where T : Component => (T)Engine.Add(this, typeof(T));
+
+        // Calls the method by name on every behaviour of the object, private and disabled ones too; as in Unity, nothing
+        // reaches an inactive object, and a message nobody has is an error.
+        public void SendMessage(string methodName)
+        {
+            bool received = false;
+            if (activeInHierarchy) foreach (var c in components.ToArray()) if (c is Behaviour b) received |= Engine.Send(b, methodName);
+            if (!received) Debug.LogError("SendMessage " + methodName + " has no receiver!");
+        }
 
         // Active objects of the loaded scenes only, newest first; "a/b" walks parents, "/a" anchors at a root.
         public static GameObject Find(string name)
