@@ -256,9 +256,11 @@ public class Messenger_Master : MonoBehaviour
     }
 
     //Troca de língua (o botão da língua, depois de cada chat guardar onde está: SalvarParaTrocarLinguagem): cada chat
-    //começa de novo como num início, as células do zero (LoadData) e a história refeita do que foi guardado, na língua nova
+    //começa de novo como num início: as conversas e as células do zero (LoadData), a história refeita do que foi
+    //guardado, na língua nova
     public void RefazerConversas()
     {
+        LC.RefazerDialogos();
         for (int i = 1; i < contatos.Length; i++)
         {
             GameObject chat = contatos[i].chat;

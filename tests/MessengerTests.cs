@@ -125,14 +125,19 @@ public class MessengerTests : ChatTest
         OpenChat("Clarie");
         Choose(1, "A friend of Isaac.");
         WaitFor("Where is he?", 100000);
-        Click("Chat Back");
-        Click("Back");
-        Click("Settings");
-        Wait(1);
-        Click("Language");
-        Click("Button PT");
-        Click("Back");
-        OpenChat("Clarie");
+        // each choice builds the chats again, through their choices again: three times in each language
+        foreach (string lingua in new[] { "PT", "EN", "PT", "EN", "PT" })
+        {
+            Click("Chat Back");
+            Click("Back");
+            Click("Settings");
+            Wait(1);
+            Click("Language");
+            Click("Button " + lingua);
+            Click("Back");
+            OpenChat("Clarie");
+            WaitFor(lingua == "PT" ? "Answer \"Um amigo do Isaac.\"" : "Answer \"A friend of Isaac.\"", 100000);
+        }
         WaitFor("Desculpe, precisei sair.", 100000);
         Assert.Equal(1, Count("Message \"Alô?\""));
         Assert.Equal(1, Count("Amigo? Ele nunca falou de você. Onde ele está?"));
