@@ -313,7 +313,9 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                     yield return StartCoroutine(EnviarFalaTempo2(fala[i]));
                 }
             }
-            k++;
+            if (cla_path[progressSave] == -1) {
+                k++;
+            }
             objetivoFalaDisable[i] = DateTime.MaxValue;
         }
 
@@ -552,7 +554,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                 MCC._data.Add(new FadeMessageData2 { falar = fala });
                 qualPrecisaSerDeletado = 2;
             } else {
-                if (!MCC._data.Contains(ultimaMensagem2)) {
+                if (!MCC._data.Contains(new MessageData2 { fala = fala })) {
                     ultimaMensagem2 = new MessageData2 { fala = fala };
                     MCC._data.Add(ultimaMensagem2);
                 }
@@ -1959,6 +1961,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
 
     IEnumerator Starting() {
         progressSave = 0;
+        k = 0;
 
         yield return StartCoroutine(Load());
 

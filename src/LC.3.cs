@@ -65,9 +65,10 @@ public partial class LC
         BaixandoFake = new string[,] {
             { "Arquivo baixado", "Download", " enviou um arquivo" },
             { "File downloaded", "Download", " sent you a file" } };
+        //o chat da Cat Whisper lê ao contrário: linha 0 em inglês (Cat_MultipleCellsController)
         Cat = new string[,] {
-            { "---------- Novo chat ----------" },
-            { "---------- New chat ----------" } };
+            { "---------- New chat ----------" },
+            { "---------- Novo chat ----------" } };
         Emergency = new string[,] {
             { "Polícia", "Bombeiros" },
             { "Police", "Firefighters" } };
@@ -85,4 +86,11 @@ public partial class LC
 
     //As conversas de cada contato (chave -> falas..., próxima)
     static partial void Dialogos();
+
+    //As conversas de novo, como no início do jogo: os chats escrevem nelas (a próxima chave de uma escolha), e um chat
+    //refeito (Messenger_Master.RefazerConversas) passa outra vez pelas mesmas escolhas
+    public static void RefazerDialogos()
+    {
+        Dialogos();
+    }
 }

@@ -1,4 +1,5 @@
 using System.Collections;
+using EnhancedUI.EnhancedScroller;
 using UnityEngine;
 using UnityEngine.UI;
 //O centro do messenger: os contatos, quem está online, o chat aberto, os avisos e as mensagens entre os contatos
@@ -246,10 +247,12 @@ public class Messenger_Master : MonoBehaviour
         return true;
     }
 
-    //O contato entra na lista e a conversa dele começa (guardado); on: online; avisar: mostra o aviso de novo chat
+    //O contato entra na lista e a conversa dele começa (guardado); on: online; avisar: mostra o aviso de novo chat,
+    //só quando ele entra pela primeira vez (a história que o ativa é refeita a cada início)
     public void Ativarusuario(Usuarios quem, bool on, bool avisar)
     {
         MessengerButton c = contatos[(int)quem];
+        avisar = avisar && !PlayerPrefsX.GetBool("ativo_" + quem);
         c.gameObject.SetActive(true);
         c.chat.SetActive(true);
         PlayerPrefsX.SetBool("ativo_" + quem, true);
@@ -257,6 +260,25 @@ public class Messenger_Master : MonoBehaviour
         if (avisar)
         {
             MandarAvisoNovaMensagem(quem, true);
+        }
+    }
+
+    //Troca de língua (o botão da língua, depois de cada chat guardar onde está: SalvarParaTrocarLinguagem): cada chat
+    //começa de novo como num início: as conversas e as células do zero (LoadData), a história refeita do que foi
+    //guardado, na língua nova
+    public void RefazerConversas()
+    {
+        LC.RefazerDialogos();
+        for (int i = 1; i < contatos.Length; i++)
+        {
+            GameObject chat = contatos[i].chat;
+            if (chat.activeSelf)
+            {
+                chat.SendMessage("LoadData");
+                chat.GetComponentInChildren<EnhancedScroller>(true).ReloadData();
+                chat.SetActive(false);
+                chat.SetActive(true);
+            }
         }
     }
 

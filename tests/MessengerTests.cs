@@ -84,6 +84,73 @@ public class MessengerTests : ChatTest
     }
 
     [Fact]
+    public void RestartsAfterATwoLineAnswerAndRorysFirstPartShowEachLineOnceAndTypeTheNewOnes()
+    {
+        Start();
+        Click("PT");
+        LogIn();
+        OpenChat("Clarie");
+        Choose(1, "Um amigo do Isaac.");
+        WaitFor("Desculpe, precisei sair.", 100000);
+
+        Restart();
+        LogIn();
+        OpenChat("Rory");
+        Choose(1, "Não, sou um amigo.");
+        WaitFor("Sou o Rory. Fale com a Clarie.", 100000);
+        Click("Chat Back");
+        Click("Clarie");
+        WaitFor("O Rory disse que você respondeu.", 100000);
+        Wait(1);
+
+        Restart();
+        LogIn();
+        OpenChat("Clarie");
+        WaitFor("Minha internet está estranha...", 100000);
+        // typed (a fading cell), not shown at once as if said before the restart
+        Assert.Equal("[FadeMessage2]", Cells("Clarie").Last());
+        foreach (string line in new[] { "Alô?", "Amigo? Ele nunca falou de você. Onde ele está?", "Desculpe, precisei sair.",
+            "O Rory disse que você respondeu.", "Minha internet está estranha..." })
+        {
+            Assert.Equal(1, Count("Message \"" + line + "\""));
+        }
+    }
+
+    [Fact]
+    public void ALanguageChoiceBuildsTheChatsAgainInTheNewLanguageAndTheyGoOn()
+    {
+        Start();
+        Click("EN");
+        LogIn();
+        OpenChat("Clarie");
+        Choose(1, "A friend of Isaac.");
+        WaitFor("Where is he?", 100000);
+        // each choice builds the chats again, through their choices again: three times in each language
+        foreach (string lingua in new[] { "PT", "EN", "PT", "EN", "PT" })
+        {
+            Click("Chat Back");
+            Click("Back");
+            Click("Settings");
+            Wait(1);
+            Click("Language");
+            Click("Button " + lingua);
+            Click("Back");
+            OpenChat("Clarie");
+            WaitFor(lingua == "PT" ? "Answer \"Um amigo do Isaac.\"" : "Answer \"A friend of Isaac.\"", 100000);
+        }
+        WaitFor("Desculpe, precisei sair.", 100000);
+        Assert.Equal(1, Count("Message \"Alô?\""));
+        Assert.Equal(1, Count("Amigo? Ele nunca falou de você. Onde ele está?"));
+        Assert.Contains("Answer \"Um amigo do Isaac.\"", Screen);
+        Assert.DoesNotContain("Hello?", Screen);
+        Click("Chat Back");
+        Click("Rory");
+        Assert.Contains("New Chat \"---------- Novo chat ----------\"", Screen);
+        Assert.Equal(1, Count("Message \"Isaac? É você?\""));
+        Assert.DoesNotContain("Is that you?", Screen);
+    }
+
+    [Fact]
     public void TallStrangerWritesWhileClarieIsOpenAndTheNoticeOpensHisChat()
     {
         Start();
