@@ -63,8 +63,8 @@ public static partial class PhoneScene
         camera = B.Obj("Main Camera", null, true, "MainCamera");
         glitch = camera.AddComponent<GlitchEffect>();
         glitch.enabled = false;
+        // on at its rest strength: Clarie's glitches (FishEyeBug) bend it and never switch it on themselves
         fisheye = camera.AddComponent<Fisheye>();
-        fisheye.enabled = false;
         grayscale = camera.AddComponent<Grayscale>();
         grayscale.enabled = false;
 

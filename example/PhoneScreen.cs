@@ -19,11 +19,14 @@ public static class PhoneScreen
         {
             Print(root, 0, screen);
         }
-        // The camera's image effects (grayscale, fisheye, glitch) colour the whole screen.
+        // The camera's image effects (grayscale, fisheye, glitch) colour the whole screen; a fisheye at its rest strength
+        // (0.05) bends nothing one can see.
         GameObject camera = GameObject.FindGameObjectWithTag("MainCamera");
         foreach (Behaviour effect in camera == null ? new Behaviour[0] : camera.GetComponents<Behaviour>())
         {
-            if (effect.enabled && effect.GetType().Assembly == typeof(Runtime).Assembly)
+            UnityStandardAssets.ImageEffects.Fisheye fisheye = effect as UnityStandardAssets.ImageEffects.Fisheye;
+            if (effect.enabled && effect.GetType().Assembly == typeof(Runtime).Assembly
+                && (fisheye == null || fisheye.strengthX > 0.05f || fisheye.strengthY > 0.05f))
             {
                 UnityStandardAssets.ImageEffects.Grayscale gray = effect as UnityStandardAssets.ImageEffects.Grayscale;
                 screen.AppendLine("(camera effect: " + effect.GetType().Name + (gray != null && gray.textureRamp != null ? " with its colour ramp" : "") + ")");
