@@ -200,6 +200,42 @@ public class MessengerStoryTests : ChatTest
     }
 
     [Fact]
+    public void WhatClarieSaysAfterTheLoopFollowsHowMuchThePlayerAskedToHear()
+    {
+        // saved back online after the first drop: "I'm still here." takes her branch, whose 24I follows 15A or 15B
+        Saved(new[] { 1, 1 }, Upto(18), Eventos.AcabouPrimairaParteRory);
+        OpenChat("Clarie");
+        Choose(1, "I do.");
+        Choose(2, "Just the start.");
+        WaitFor("He said he was stuck in a loop.", 100000);
+        WaitFor("I'll tell you the rest later.", 100000);
+        Assert.DoesNotContain("And that he couldn't get out.", Screen);
+
+        // the same talk where the player asked for all of it
+        Saved(new[] { 1, 1, 0, 0 }, Upto(18), Eventos.AcabouPrimairaParteRory);
+        OpenChat("Clarie");
+        WaitFor("And that he couldn't get out.", 100000);
+        Assert.DoesNotContain("I'll tell you the rest later.", Screen);
+    }
+
+    [Fact]
+    public void TheStrangersWarningBendsTheScreenWithTheFisheyeThenClarieGoesOn()
+    {
+        // saved at TempoB, Rory done and the stranger let the player go on: at C63 Clarie takes her E part
+        Saved(new[] { 1, 0, 0, 0, 0, 0, 0 }, Upto(28, 35), Eventos.AcabouPrimairaParteRory, Eventos.CairNet5s,
+            Eventos.RoryFinal1, Eventos.ClarieTempoFinalB, Eventos.TallQueroContinuar);
+        OpenChat("Clarie");
+        WaitFor("Clarie Name \"Isaac\"", 100000);
+        WaitFor("Clarie Name \"Clarie\"", 100);
+        Click("Clarie");
+        Choose(2, "He warned me about you.");
+        WaitFor("Warned you of what?", 100000);
+        WaitFor("(camera effect: Fisheye)", 100);
+        WaitFor("*Option 1 \"That you're not real.\"", 100000);
+        Assert.DoesNotContain("(camera effect: Fisheye)", Screen);
+    }
+
+    [Fact]
     public void TheAddUserDialogAddsAKnownUserRefusesOthersAndTakesTheCheatCodes()
     {
         Start();
