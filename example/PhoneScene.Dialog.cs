@@ -35,8 +35,8 @@ public static partial class PhoneScene
         c.butCancelar = B.Button("Cancelar", c.senhaob, "X", c.ButCancelar).gameObject;
         c.avisoIncorreto = B.Text("Incorreto", c.senhaob, "", false).gameObject;
 
-        // The language choice: Prefabs.MudarLingua closes the fifth parent of its button and that one's parent; then the
-        // chats save where they are and are built again in the new language.
+        // The language choice: Prefabs.MudarLingua closes the fifth parent of its button and that one's parent; then
+        // Messenger_Master.RefazerConversas builds the chats again in the new language.
         GameObject lingua = B.Obj("Lingua", root, false);
         GameObject lista = B.Obj("Lista", B.Obj("Fundo", B.Obj("Janela", lingua)));
         LanguageButton("PT", lista, 0);
@@ -54,13 +54,6 @@ public static partial class PhoneScene
         GameObject holder = B.Obj(name, lista);
         Prefabs prefab = B.Obj("Button " + name, holder).AddComponent<Prefabs>();
         B.Text("Button " + name + " Label", prefab.gameObject, name == "PT" ? "Português" : "English");
-        B.Button(prefab.gameObject, () =>
-        {
-            prefab.MudarLingua(lingua);
-            lc.Checar();
-            clarie.SalvarParaTrocarLinguagem();
-            tall.SalvarParaTrocarLinguagem();
-            mm.RefazerConversas();
-        });
+        B.Button(prefab.gameObject, () => { prefab.MudarLingua(lingua); lc.Checar(); mm.RefazerConversas(); });
     }
 }

@@ -263,11 +263,13 @@ public class Messenger_Master : MonoBehaviour
         }
     }
 
-    //Troca de língua (o botão da língua, depois de cada chat guardar onde está: SalvarParaTrocarLinguagem): cada chat
+    //Troca de língua (o botão da língua): a Clarie e o Tall guardam onde estão (SalvarParaTrocarLinguagem), e cada chat
     //começa de novo como num início: as conversas e as células do zero (LoadData), a história refeita do que foi
     //guardado, na língua nova
     public void RefazerConversas()
     {
+        clarie.SalvarParaTrocarLinguagem();
+        contatos[(int)Usuarios.Tall].chat.GetComponent<Hystory_Controller_TallStranger>().SalvarParaTrocarLinguagem();
         LC.RefazerDialogos();
         for (int i = 1; i < contatos.Length; i++)
         {
