@@ -1,4 +1,3 @@
-using System.Reflection;
 using StandIn;
 using UnityEngine.SceneManagement;
 
@@ -8,8 +7,6 @@ public static class GameStart
     public static void Begin(string dataPath = null, int seed = 1)
     {
         Runtime.Reset(dataPath, seed);
-        // A start is a new run of the game: the dialogue tables are built again (the chats write into them).
-        typeof(LC).GetMethod("Dialogos", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
         SceneManager.Register(0, "Splash", SplashScene.Build);
         SceneManager.Register(1, "Login", LoginScene.Build);
         SceneManager.Register(2, "Phone", PhoneScene.Build);

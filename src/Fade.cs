@@ -47,7 +47,7 @@ public class Fade : MonoBehaviour {
 			LeanTween.alphaText(text, 0, 1);
 		}
 		if(text2 != null){
-			LeanTween.alphaText(text2, 1, 1);
+			LeanTween.alphaText(text2, 0, 1);
 		}
 		if(image != null){
 			LeanTween.alpha(image, 0, 1);
@@ -63,7 +63,7 @@ public class Fade : MonoBehaviour {
 	}
 	
 	public void OnMouseDown(){
-		gameObject.GetComponent<Image>().color = new Color(50, 50, 50);
+		gameObject.GetComponent<Image>().color = new Color(50 / 255f, 50 / 255f, 50 / 255f);
 	}
 	
 	public void OnMouseUpAsButton(){

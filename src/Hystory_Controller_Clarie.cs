@@ -958,11 +958,11 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
 
             yield return StartCoroutine(CheckBool());
 
-            if (escolhaFinal[1].Length == 1) {
-                escolhaFinal[1] = "0" + escolhaFinal[1];
+            string proxima = escolhaFinal[1];
+            if (proxima.Length == 1) {
+                proxima = "0" + proxima;
             }
-            escolhaFinal[1] = "Cla_" + escolhaFinal[1];
-            StartCoroutine(ChamarFala(escolhaFinal[1]));
+            StartCoroutine(ChamarFala("Cla_" + proxima));
 
         } else {
 
@@ -1043,7 +1043,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                     StartCoroutine(ChamarFala("48,49"));
                 }
 
-            } else if (key.StartsWith("70X") || key.StartsWith("Ror_70X")) {  //falar x
+            } else if (key.StartsWith("70X") || key.StartsWith("Cla_70X")) {  //falar x
                 if (!eventos_bool[(int)Eventos.Tempo_68]) {
                     yield return StartCoroutine(EsperarTempoEspecial((int)Eventos.Tempo_68, 40f));
                     eventos_bool[(int)Eventos.Tempo_68] = true;
@@ -1314,11 +1314,11 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
 
             yield return StartCoroutine(CheckBool());
 
-            if (escolhaFinal[1].Length == 1) {
-                escolhaFinal[1] = "0" + escolhaFinal[1];
+            string proxima = escolhaFinal[1];
+            if (proxima.Length == 1) {
+                proxima = "0" + proxima;
             }
-            escolhaFinal[1] = "Cla_B" + escolhaFinal[1];
-            StartCoroutine(ChamarFalaB(escolhaFinal[1]));
+            StartCoroutine(ChamarFalaB("Cla_B" + proxima));
 
         } else {
 
@@ -1480,7 +1480,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
 
             //tira caso eu coloque um cla para o codigo por engano.
             if (key.StartsWith("Cla_CCla")) {
-                key = key.Remove(0, 4);
+                key = key.Remove(0, 5);
             }
 
             if (LC.ling == 0) {
@@ -1526,11 +1526,11 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
 
             yield return StartCoroutine(CheckBool());
 
-            if (escolhaFinal[1].Length == 1) {
-                escolhaFinal[1] = "0" + escolhaFinal[1];
+            string proxima = escolhaFinal[1];
+            if (proxima.Length == 1) {
+                proxima = "0" + proxima;
             }
-            escolhaFinal[1] = "Cla_C" + escolhaFinal[1];
-            StartCoroutine(ChamarFalaC(escolhaFinal[1]));
+            StartCoroutine(ChamarFalaC("Cla_C" + proxima));
 
         } else {
 
@@ -1739,11 +1739,11 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
 
             yield return StartCoroutine(CheckBool());
 
-            if (escolhaFinal[1].Length == 1) {
-                escolhaFinal[1] = "0" + escolhaFinal[1];
+            string proxima = escolhaFinal[1];
+            if (proxima.Length == 1) {
+                proxima = "0" + proxima;
             }
-            escolhaFinal[1] = "Cla_D" + escolhaFinal[1];
-            StartCoroutine(ChamarFalaD(escolhaFinal[1]));
+            StartCoroutine(ChamarFalaD("Cla_D" + proxima));
 
         } else {
 
@@ -1844,11 +1844,11 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
 
             yield return StartCoroutine(CheckBool());
 
-            if (escolhaFinal[1].Length == 1) {
-                escolhaFinal[1] = "0" + escolhaFinal[1];
+            string proxima = escolhaFinal[1];
+            if (proxima.Length == 1) {
+                proxima = "0" + proxima;
             }
-            escolhaFinal[1] = "Cla_E" + escolhaFinal[1];
-            StartCoroutine(ChamarFalaE(escolhaFinal[1]));
+            StartCoroutine(ChamarFalaE("Cla_E" + proxima));
 
         } else {
 
@@ -1944,7 +1944,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                     eventos_bool[(int)Eventos.FIM] = true;
                 }
 
-                cla_path[progressSpeak + 1] = 0;
+                cla_path[progressSave] = 0;
 
             } else {
                 print("alguma coisa deu errada no node " + key);

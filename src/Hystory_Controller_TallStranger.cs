@@ -928,12 +928,12 @@ public class Hystory_Controller_TallStranger : MonoBehaviour
             EnviarOpcao(opcoes[0], opcoes[1]);
             yield return StartCoroutine(CheckBool());
             
-            if (escolhaFinal[1].Length == 1)
+            string proxima = escolhaFinal[1];
+            if (proxima.Length == 1)
             {
-                escolhaFinal[1] = "0" + escolhaFinal[1];
+                proxima = "0" + proxima;
             }
-            escolhaFinal[1] = "Tal_" + escolhaFinal[1];
-            StartCoroutine(ChamarFala(escolhaFinal[1]));
+            StartCoroutine(ChamarFala("Tal_" + proxima));
         }
         else
         {

@@ -86,11 +86,4 @@ public partial class LC
 
     //As conversas de cada contato (chave -> falas..., próxima)
     static partial void Dialogos();
-
-    //As conversas de novo, como no início do jogo: os chats escrevem nelas (a próxima chave de uma escolha), e um chat
-    //refeito (Messenger_Master.RefazerConversas) passa outra vez pelas mesmas escolhas
-    public static void RefazerDialogos()
-    {
-        Dialogos();
-    }
 }

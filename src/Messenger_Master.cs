@@ -264,13 +264,11 @@ public class Messenger_Master : MonoBehaviour
     }
 
     //Troca de língua (o botão da língua): a Clarie e o Tall guardam onde estão (SalvarParaTrocarLinguagem), e cada chat
-    //começa de novo como num início: as conversas e as células do zero (LoadData), a história refeita do que foi
-    //guardado, na língua nova
+    //começa de novo como num início, as células do zero (LoadData) e a história refeita do que foi guardado, na língua nova
     public void RefazerConversas()
     {
         clarie.SalvarParaTrocarLinguagem();
         contatos[(int)Usuarios.Tall].chat.GetComponent<Hystory_Controller_TallStranger>().SalvarParaTrocarLinguagem();
-        LC.RefazerDialogos();
         for (int i = 1; i < contatos.Length; i++)
         {
             GameObject chat = contatos[i].chat;

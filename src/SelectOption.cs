@@ -48,7 +48,7 @@ public class SelectOption : MonoBehaviour
 
         if (but1 == 2)
         {
-            while (iBut2.color.a != 0)
+            while (bloc2.color.a > 0)
             {
                 bloc2.color = new Color(bloc2.color.r, bloc2.color.g,
                 bloc2.color.b, bloc2.color.a - 0.2f);
@@ -90,7 +90,7 @@ public class SelectOption : MonoBehaviour
 
         if (but2 == 2)
         {
-            while (bloc1.color.a != 0)
+            while (bloc1.color.a > 0)
             {
                 bloc1.color = new Color(bloc1.color.r, bloc1.color.g,
                 bloc1.color.b, bloc1.color.a - 0.2f);

@@ -33,6 +33,12 @@ public abstract class ChatTest : GameTest
         Transform container = GameObject.Find(chat + " Scroller/Container").transform;
         return Enumerable.Range(1, container.childCount - 2).Select(i => container.GetChild(i).name).ToArray();
     }
+
+    // The alpha of an option's block: a second press on the other option fades it out.
+    protected static float Alpha(string block)
+    {
+        return PhoneScreen.Find(block).GetComponent<UnityEngine.UI.Image>().color.a;
+    }
 }
 
 // Jobs 6, 7, 9, 10: Clarie's and Tall Stranger's chats, the new-message notice, timed waits and time skip.
@@ -49,6 +55,11 @@ public class MessengerTests : ChatTest
         WaitFor("*Option 2 \"Who are you?\"", 100000);
         Assert.Contains("Message \"Who has Isaac's phone?\"", Screen);
         Assert.Contains("*Option 1 \"A friend of Isaac.\"", Screen);
+        // A second press on option 1 fades option 2 out, and the fade ends there; option 2 can still be sent.
+        Click("Option 1");
+        Click("Option 1");
+        Wait(3);
+        Assert.InRange(Alpha("Option Block 2"), -0.2f, 0.05f);
         Click("Option 2");
         Click("Send 2");
         WaitFor("Answer \"Who are you?\"", 100);
@@ -125,7 +136,12 @@ public class MessengerTests : ChatTest
         OpenChat("Clarie");
         Choose(1, "A friend of Isaac.");
         WaitFor("Where is he?", 100000);
+        Click("Chat Back");
+        Click("Tall Stranger");
+        Choose(1, "Who are you?");
+        WaitFor("Then go on. Goodbye.", 100000);
         // each choice builds the chats again, through their choices again: three times in each language
+        int passes = 0;
         foreach (string lingua in new[] { "PT", "EN", "PT", "EN", "PT" })
         {
             Click("Chat Back");
@@ -137,6 +153,9 @@ public class MessengerTests : ChatTest
             Click("Back");
             OpenChat("Clarie");
             WaitFor(lingua == "PT" ? "Answer \"Um amigo do Isaac.\"" : "Answer \"A friend of Isaac.\"", 100000);
+            // Tall Stranger goes through his choice again too
+            passes++;
+            Assert.True(Runtime.RunUntil(() => Runtime.Log.Count(l => l.StartsWith("[Log] 29X")) > passes, 1000));
         }
         WaitFor("Desculpe, precisei sair.", 100000);
         Assert.Equal(1, Count("Message \"Alô?\""));
@@ -162,7 +181,14 @@ public class MessengerTests : ChatTest
         Assert.Contains("Tall Stranger Chat Title", Screen);
         Assert.DoesNotContain("Clarie Chat Title", Screen);
         WaitFor("Message \"Hello, Isaac's friend.\"", 100);
-        Choose(1, "Who are you?");
+        WaitFor("*Option 2 \"", 100000);
+        Click("Option 2");
+        Click("Option 2");
+        Wait(3);
+        Assert.InRange(Alpha("Option Block 1"), -0.2f, 0.05f);
+        Click("Option 1");
+        Click("Send 1");
+        WaitFor("Answer \"Who are you?\"", 100);
         WaitFor("Message \"Then go on. Goodbye.\"", 100000);
         Assert.True(Load_Save.LoadEventos(Messenger_Master.IntraEventos.TallQueroContinuar));
         // TALFIM: he leaves the list and Foster comes in
