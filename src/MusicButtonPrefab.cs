@@ -21,9 +21,9 @@ public class MusicButtonPrefab : MonoBehaviour {
     public void Awake()
     {
         MP = GameObject.Find("EventSystem").GetComponent<MusicPlayer2>();
-        NomeM = GameObject.Find("NomeM").GetComponent<Text>();
-        CD = GameObject.Find("CDimbolo").GetComponent<Image>();
-        effect = GameObject.Find("effect").GetComponent<Image>();
+        NomeM = transform.Find("NomeM").GetComponent<Text>();
+        CD = transform.Find("CDimbolo").GetComponent<Image>();
+        effect = transform.Find("effect").GetComponent<Image>();
         effect.enabled = false;
     }
 

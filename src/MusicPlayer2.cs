@@ -56,7 +56,7 @@ public class MusicPlayer2 : MonoBehaviour
             if (PlayerPrefs.GetInt("PlayMusic") == 1)
             {
                 yield return Tempo.M02;
-                while (!Tocando)
+                while (!Tocando && Clips.Count > 0)
                 {
                     ChecarChild();
                     int randomMusic = Mathf.RoundToInt(Random.Range(0, content.transform.childCount));
@@ -69,7 +69,7 @@ public class MusicPlayer2 : MonoBehaviour
                 PlayerPrefs.SetInt("PlayMusic", 1);
                 PlayerPrefs.Save();
                 yield return Tempo.M02;
-                while (!Tocando)
+                while (!Tocando && Clips.Count > 0)
                 {
                     ChecarChild();
                     int randomMusic = Mathf.RoundToInt(Random.Range(0, content.transform.childCount));
@@ -144,7 +144,7 @@ public class MusicPlayer2 : MonoBehaviour
     {
         musicfile[(int)qual] = true;
         musicexiste[(int)qual] = true;
-        ChecarChild();
+        ChecarAdicionarMusicas();
     }
     #endregion
 
@@ -223,6 +223,7 @@ public class MusicPlayer2 : MonoBehaviour
         if (Clips.Count < 1)
         {
             gameObject.GetComponent<AudioSource>().enabled = false;
+            Tocando = false;
         }
         else
         {
@@ -253,6 +254,10 @@ public class MusicPlayer2 : MonoBehaviour
         if (Clips.Count > 0 && !gameObject.GetComponent<AudioSource>().enabled)
         {
             gameObject.GetComponent<AudioSource>().enabled = true;
+        }
+        if (Clips.Count == 0)
+        {
+            return;
         }
 		if (FoiPausado)
 		{

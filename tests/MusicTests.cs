@@ -143,6 +143,34 @@ public class MusicTests : GameTest
     }
 
     [Fact]
+    public void DeletingTheLastSongWhilePlayingLeavesAQuietPlayerEvenWithAutoplay()
+    {
+        OpenMusic();
+        foreach (string song in new[] { "Despair", "Decision", "Mesmerize", "DrinkingAlone", "Isolation", "Shadowlands", "JazzBars" })
+        {
+            Click(song);
+            Assert.True(Player.source.isPlaying);
+            Click("Trash Mode");
+            Click(song);
+            Click("Sim");
+        }
+        Wait(1);
+        Click("Play");
+        Wait(1);
+        Assert.False(Player.source.isPlaying);
+        NoErrors();
+        Click("Back");
+        Click("Settings");
+        Wait(1);
+        Click("Music Autoplay");
+        Restart();
+        LogIn();
+        Wait(2);
+        Assert.False(Player.source.isPlaying);
+        NoErrors();
+    }
+
+    [Fact]
     public void APressOnASongThatTurnsIntoAScrollDoesNotStartIt()
     {
         OpenMusic();
