@@ -77,7 +77,7 @@ public static class Player
                 return Press(rest.Length > 1 && rest.StartsWith("\"") && rest.EndsWith("\"") ? rest.Substring(1, rest.Length - 2) : rest, verb == "drag");
             case "type":
                 string name = rest, text = "";
-                if (rest.StartsWith("\""))
+                if (rest.StartsWith("\"") && rest.IndexOf('"', 1) > 0)
                 {
                     int end = rest.IndexOf('"', 1);
                     name = rest.Substring(1, end - 1);

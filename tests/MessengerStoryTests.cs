@@ -244,6 +244,9 @@ public class MessengerStoryTests : ChatTest
         Click("Messenger");
         Click("Add User");
         Assert.Contains("Senha Title \"Add user\"", Screen);
+        // a field name whose quote never closes is an error to show, not the end of the game
+        bool quit;
+        Assert.NotNull(Player.Command("type \"Senha Input nobody", out quit));
         Assert.Null(Player.Type("Senha Input", "nobody"));
         Runtime.Click(PhoneScreen.Find("Enviar"));
         Assert.Contains("Incorreto \"User not found\"", Screen);
