@@ -19,10 +19,10 @@ public class CellViewMessage : CellView
         _messageData = data as MessageData;
         categoryText.text = _messageData.fala;
         tamLinha = _messageData.fala.Length;
-        if (tamLinha > 30)
+        if (tamLinha > 0)
         {
             tamLinha = tamLinha / 30;
-            if (tamLinha - Mathf.Floor(tamLinha) > 0.5)
+            if (tamLinha - Mathf.Floor(tamLinha) > 0)
             {
                 tamLinha = Mathf.Ceil(tamLinha);
             }

@@ -159,7 +159,7 @@ public class Certeza : MonoBehaviour {
 		print ("alterou");
 		if(a.text.EndsWith(" ")){
 			print("entrou");
-			a.text = senhaField.text.Remove(senhaField.text.Length - 2 );
+			a.text = a.text.Remove(a.text.Length - 1);
 		}
 	}
 

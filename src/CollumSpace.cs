@@ -31,7 +31,7 @@ public class CollumSpace : MonoBehaviour
 				j++;
 			}
 		}
-		float res = (size - grid.cellSize.x * ncol)/(ncol -1);
+		float res = (size - grid.cellSize.x * ncol)/Mathf.Max(ncol - 1, 1);
 
 		grid.spacing = new Vector2 (res, grid.spacing.y);
 		Destroy (this);
@@ -57,7 +57,7 @@ public class CollumSpace : MonoBehaviour
 			}
 		}
 
-		float res = (size - grid.cellSize.x * ncol)/(ncol -1);
+		float res = (size - grid.cellSize.x * ncol)/Mathf.Max(ncol - 1, 1);
 
 		grid.spacing = new Vector2 (res, grid.spacing.y);
 		Destroy (this);

@@ -110,6 +110,9 @@ public class Connection_Prefab : MonoBehaviour
 			text.text = LC.CaiuNet [1, 2] + "\n" + LC.CaiuNet [1, 1] + "...";
             Alpha(0f, 0.7f);
 		}
-		trump.SetActive (false);
+		if (trump != null)
+		{
+			trump.SetActive (false);
+		}
 	}
 }

@@ -43,7 +43,8 @@ public class LoginGif : MonoBehaviour {
                 mask.offsetMin = new Vector2(mask.offsetMin.x, 1);
                 valor += 47;
             }
-            SceneManager.LoadScene(2);
+            loading.allowSceneActivation = true;
+            SplashScreen.Hide();
             SceneManager.UnloadScene(1);
         }
         else

@@ -59,6 +59,10 @@ public class LoopSoOrganizandoActive : MonoBehaviour
                 fs.Write(www.bytes, 0, www.bytes.Length);
                 fs.Close();
             }
+            else
+            {
+                yield break;
+            }
 
             Handheld.PlayFullScreenMovie(playVideoFile, bgColor, controlMode, scalingMode);
 

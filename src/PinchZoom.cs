@@ -36,7 +36,7 @@ public class PinchZoom : MonoBehaviour
 
             // Find the difference in the distances between each frame.
             float deltaMagnitudeDiff = prevTouchDeltaMag - touchDeltaMag;
-            resultado = resultado + -(deltaMagnitudeDiff * orthoZoomSpeed);
+            resultado = resultado + -(deltaMagnitudeDiff * orthoZoomSpeed) / Screen.width;
 
             text.text = "resultado = " + resultado + " Scale = " + image.transform.localScale.ToString();
             image.gameObject.transform.localScale += new Vector3(resultado, resultado);

@@ -113,6 +113,7 @@ namespace UnityEngine
         public static float Floor(float f) => (float)Math.Floor(f);
         public static float Ceil(float f) => (float)Math.Ceiling(f);
         public static int RoundToInt(float f) => (int)Math.Round(f, MidpointRounding.ToEven);
+        public static int Max(int a, int b) => Math.Max(a, b);
     }
 
     // Seeded by StandIn.Runtime.Reset.
