@@ -77,9 +77,9 @@ public static class Player
                 return Press(rest.Length > 1 && rest.StartsWith("\"") && rest.EndsWith("\"") ? rest.Substring(1, rest.Length - 2) : rest, verb == "drag");
             case "type":
                 string name = rest, text = "";
-                if (rest.StartsWith("\"") && rest.IndexOf('"', 1) > 0)
+                int end = rest.StartsWith("\"") ? rest.IndexOf('"', 1) : -1;
+                if (end > 0)
                 {
-                    int end = rest.IndexOf('"', 1);
                     name = rest.Substring(1, end - 1);
                     text = rest.Substring(end + 1);
                     text = text.StartsWith(" ") ? text.Substring(1) : text;

@@ -251,13 +251,13 @@ public class MusicPlayer2 : MonoBehaviour
 
     public void Play()
     {
-        if (Clips.Count > 0 && !gameObject.GetComponent<AudioSource>().enabled)
-        {
-            gameObject.GetComponent<AudioSource>().enabled = true;
-        }
         if (Clips.Count == 0)
         {
             return;
+        }
+        if (Clips.Count > 0 && !gameObject.GetComponent<AudioSource>().enabled)
+        {
+            gameObject.GetComponent<AudioSource>().enabled = true;
         }
 		if (FoiPausado)
 		{

@@ -11,6 +11,9 @@ public class MusicTests : GameTest
         get { return GameObject.Find("EventSystem").GetComponent<MusicPlayer2>(); }
     }
 
+    // The songs owned at a new start, in list order.
+    static readonly string[] Owned = { "Despair", "Decision", "Mesmerize", "DrinkingAlone", "Isolation", "Shadowlands", "JazzBars" };
+
     // A song of the list as the screen shows it, with its CD (cd, cd_playing, cd_paused).
     static string Song(string name, string cd = "cd")
     {
@@ -35,7 +38,7 @@ public class MusicTests : GameTest
     public void OwnedSongsAreListedAndThePlayerButtonsWork()
     {
         OpenMusic();
-        foreach (string song in new[] { "Despair", "Decision", "Mesmerize", "DrinkingAlone", "Isolation", "Shadowlands", "JazzBars" })
+        foreach (string song in Owned)
         {
             Assert.Contains(Song(song), Screen);
         }
@@ -146,7 +149,7 @@ public class MusicTests : GameTest
     public void DeletingTheLastSongWhilePlayingLeavesAQuietPlayerEvenWithAutoplay()
     {
         OpenMusic();
-        foreach (string song in new[] { "Despair", "Decision", "Mesmerize", "DrinkingAlone", "Isolation", "Shadowlands", "JazzBars" })
+        foreach (string song in Owned)
         {
             Click(song);
             Assert.True(Player.source.isPlaying);
