@@ -92,7 +92,7 @@ public abstract class Hystory_Controller : MonoBehaviour
 
     string[] Fala(string key)
     {
-        return LC.ling == 0 ? LC.Pt[key] : LC.En[key];
+        return LC.ling == LC.Linguas.pt ? LC.Pt[key] : LC.En[key];
     }
 
     public IEnumerator ChamarFala(string key)
