@@ -217,7 +217,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
         } else {
 
             id += 900;
-            if (LC.ling == 0) {
+            if (LC.ling == LC.Linguas.pt) {
                 LocalNotification.SendNotification(id, (long)time, "Nova Mensagem", "Nova mensagem de Clarie", new Color(0.2431f, 0.3215f, 0.2588f, 0.0f), true, true, true, "notify_icon_big", LocalNotification.NotificationExecuteMode.Inexact);
             } else {
                 LocalNotification.SendNotification(id, (long)time, "New message", "New message from Clarie", new Color(0.2431f, 0.3215f, 0.2588f, 0.0f), true, true, true, "notify_icon_big", LocalNotification.NotificationExecuteMode.Inexact);
@@ -251,7 +251,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
         } else {
 
             id += 450;
-            if (LC.ling == 0) {
+            if (LC.ling == LC.Linguas.pt) {
                 LocalNotification.SendNotification(id, new System.TimeSpan((int)time / 360, (int)time / 60, (int)time % 60), "Conectado com sucesso", "Conectado com a internet com sucesso");
             } else {
                 LocalNotification.SendNotification(id, new System.TimeSpan((int)time / 360, (int)time / 60, (int)time % 60), "Sucesseful connection", "Connected to the internet");
@@ -292,7 +292,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
     }
 
     public void EnviarFala(string Key) {
-        if (LC.ling == 0) {
+        if (LC.ling == LC.Linguas.pt) {
             falaTemp = LC.Pt[Key];
         } else {
             falaTemp = LC.En[Key];
@@ -708,7 +708,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
 
         string[] t0;
         string[] t1;
-        if (LC.ling == 0) {
+        if (LC.ling == LC.Linguas.pt) {
             t0 = LC.Pt[key0];
             t1 = LC.Pt[key1];
         } else {
@@ -787,7 +787,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
             padrasto.SetActive(true);
         }
         string[] t0;
-        if (LC.ling == 0) {
+        if (LC.ling == LC.Linguas.pt) {
             t0 = LC.Pt[key0];
         } else {
             t0 = LC.En[key0];
@@ -915,7 +915,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                 key = key.Remove(0, 4);
             }
 
-            if (LC.ling == 0) {
+            if (LC.ling == LC.Linguas.pt) {
                 falaTemp = LC.Pt[key];
             } else {
                 falaTemp = LC.En[key];
@@ -1270,7 +1270,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                 key = key.Remove(0, 5);
             }
 
-            if (LC.ling == 0) {
+            if (LC.ling == LC.Linguas.pt) {
                 falaTemp = LC.Pt[key];
             } else {
                 falaTemp = LC.En[key];
@@ -1483,7 +1483,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                 key = key.Remove(0, 5);
             }
 
-            if (LC.ling == 0) {
+            if (LC.ling == LC.Linguas.pt) {
                 falaTemp = LC.Pt[key];
             } else {
                 falaTemp = LC.En[key];
@@ -1695,7 +1695,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                 key = key.Remove(0, 5);
             }
 
-            if (LC.ling == 0) {
+            if (LC.ling == LC.Linguas.pt) {
                 falaTemp = LC.Pt[key];
             } else {
                 falaTemp = LC.En[key];
@@ -1801,7 +1801,7 @@ public class Hystory_Controller_Clarie : MonoBehaviour {
                 key = key.Remove(0, 5);
             }
 
-            if (LC.ling == 0) {
+            if (LC.ling == LC.Linguas.pt) {
                 falaTemp = LC.Pt[key];
             } else {
                 falaTemp = LC.En[key];
