@@ -165,7 +165,7 @@ public class Hystory_Controller_TallStranger : MonoBehaviour
         else
         {
             id += 1500;
-            if (LC.ling == 0)
+            if (LC.ling == LC.Linguas.pt)
             {
                 LocalNotification.SendNotification(id, (long)time, "Nova Mensagem", "Nova mensagem de Tall-stranger", new Color(0.2431f, 0.3215f, 0.2588f, 0));
             }
@@ -193,7 +193,7 @@ public class Hystory_Controller_TallStranger : MonoBehaviour
     //new
     public void EnviarFala(string Key)
     {
-        if (LC.ling == 0)
+        if (LC.ling == LC.Linguas.pt)
         {
             falaTemp = LC.Pt[Key];
         }
@@ -677,7 +677,7 @@ public class Hystory_Controller_TallStranger : MonoBehaviour
     public void EnviarOpcao(string key0, string key1)
     {
         string[] EscolhaP0, EscolhaP1;
-        if (LC.ling == 0)
+        if (LC.ling == LC.Linguas.pt)
         {
             EscolhaP0 = LC.Pt[key0];
             EscolhaP1 = LC.Pt[key1];
@@ -885,7 +885,7 @@ public class Hystory_Controller_TallStranger : MonoBehaviour
             {
                 key = key.Remove(0, 4);
             }
-            if (LC.ling == 0)
+            if (LC.ling == LC.Linguas.pt)
             {
                 falaTemp = LC.Pt[key];
             }
