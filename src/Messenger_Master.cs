@@ -208,11 +208,11 @@ public class Messenger_Master : MonoBehaviour
     }
 
     //Cria o aviso de conexão ruim; especial: com a contagem para reconectar
-    public GameObject IntantBadConnection(bool valor)
+    public GameObject IntantBadConnection(bool especial)
     {
         GameObject canvas = Instantiate(conexao);
         canvas.transform.SetParent(avisos, false);
-        canvas.GetComponent<Connection_Prefab>().especial = valor;
+        canvas.GetComponent<Connection_Prefab>().especial = especial;
         canvas.SetActive(true);
         return canvas;
     }
