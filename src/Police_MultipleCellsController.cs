@@ -123,15 +123,15 @@ public class Police_MultipleCellsController : MonoBehaviour, IEnhancedScrollerDe
         else if (_data[dataIndex] is OptionData)
         {
             cellView = scroller.GetCellView(MCCC.optionCellViewPrefab) as CellViewOptions;
-            ((CellViewOptions)cellView).cellButtonTextClicked = CellButtonTextClicked;
-            ((CellViewOptions)cellView).cellButtonFixedIntegerClicked = CellButtonFixedIntegerClicked;
+            cellView.cellButtonTextClicked = CellButtonTextClicked;
+            cellView.cellButtonFixedIntegerClicked = CellButtonFixedIntegerClicked;
             cellView.name = "[Option]";
         }
         else if (_data[dataIndex] is OptionOneData)
         {
             cellView = scroller.GetCellView(MCCC.oneOptionCellViewPrefab) as CellViewOneOption;
-            ((CellViewOneOption)cellView).cellButtonTextClicked = CellButtonTextClicked;
-            ((CellViewOneOption)cellView).cellButtonFixedIntegerClicked = CellButtonFixedIntegerClicked;
+            cellView.cellButtonTextClicked = CellButtonTextClicked;
+            cellView.cellButtonFixedIntegerClicked = CellButtonFixedIntegerClicked;
             cellView.name = "[OneOption]";
         }
         else if (_data[dataIndex] is ChoiceData)
