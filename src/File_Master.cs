@@ -102,8 +102,8 @@ public class File_Master : MonoBehaviour
     }
 
     //O ícone da lixeira enche quando algo é apagado; ao restaurar, só esvazia quando não sobra nada
-    //(confere no próximo quadro, depois que quem chamou devolveu o arquivo ou a música; a música passa a = false, o ícone é o mesmo)
-    public void LixoSprite(bool cheio, bool a = true)
+    //(confere no próximo quadro, depois que quem chamou devolveu o arquivo ou a música; a música passa arquivo = false, o ícone é o mesmo)
+    public void LixoSprite(bool cheio, bool arquivo = true)
     {
         if (cheio)
         {
