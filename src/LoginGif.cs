@@ -70,7 +70,7 @@ public class LoginGif : MonoBehaviour {
 
     IEnumerator Escrita()
     {
-        if (load.LoadLing() == 0)
+        if (load.LoadLing() == (int)LC.Linguas.pt)
         {
             yield return new WaitForSeconds(timetext);
             text.text = " Procurando Servidor...";

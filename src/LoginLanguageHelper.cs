@@ -13,7 +13,7 @@ public class LoginLanguageHelper : MonoBehaviour {
     // Use this for initialization
     public void Start () {
         Text audioHelper = gameObject.GetComponent<Text>();
-        if(load_save.LoadLing() == 0)
+        if(load_save.LoadLing() == (int)LC.Linguas.pt)
         {
             if (username)
             {

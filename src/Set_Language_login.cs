@@ -23,9 +23,7 @@ public class Set_Language_login : MonoBehaviour {
 
     public void Start()
     {
-        int brain = loadSave.LoadLing();
-
-        if (brain == 0)
+        if (loadSave.LoadLing() == (int)LC.Linguas.pt)
         {
             if (pt)
             {
@@ -71,11 +69,11 @@ public class Set_Language_login : MonoBehaviour {
                 if (pt)
                 {
                     baixarVideo.SetActive(true);
-                    loadSave.SaveLing(0);
+                    loadSave.SaveLing((int)LC.Linguas.pt);
                 }
                 else
                 {
-                    loadSave.SaveLing(1);
+                    loadSave.SaveLing((int)LC.Linguas.en);
                 }
             }
             PlayerPrefs.Save();
