@@ -38,7 +38,7 @@ public class MPlayer_Master : MonoBehaviour {
 
         source.enabled = true;
 
-        title.text = i == 0 ? "aaa.mp3" : "aaaHD.mp3";
+        title.text = i == M.aaa ? "aaa.mp3" : "aaaHD.mp3";
         mPLayer.SetActive(true);
 
         source.clip = ClipsM[(int)i];
