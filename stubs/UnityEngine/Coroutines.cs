@@ -86,11 +86,11 @@ namespace UnityEngine
 
         static int NextFrame => Engine.InFrame ? Engine.Frame + 1 : Engine.Frame;
 
-        static void Schedule(Coroutine c, object y)
+        static void Schedule(Coroutine c, object yielded)
         {
-            c.target = y;
+            c.target = yielded;
             c.frame = NextFrame;
-            switch (y)
+            switch (yielded)
             {
                 case WaitForSeconds w: c.wait = Wait.Seconds; c.time = Engine.Now + w.seconds; break;
                 case WaitForEndOfFrame _:
