@@ -14,7 +14,7 @@ public static class LeanTween
 
     // The Image on that object, else any Graphic.
     public static LTDescr alpha(RectTransform rectTrans, float to, float time)
-        => Add(rectTrans, (Graphic)rectTrans?.GetComponent<Image>() ?? rectTrans?.GetComponent<Graphic>(), false, to, time);
+        => Add(rectTrans, rectTrans?.GetComponent<Image>() ?? rectTrans?.GetComponent<Graphic>(), false, to, time);
 
     public static LTDescr alphaText(RectTransform rectTransform, float to, float time)
         => Add(rectTransform, rectTransform?.GetComponent<Text>(), true, to, time);
