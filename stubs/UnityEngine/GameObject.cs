@@ -59,7 +59,7 @@ namespace UnityEngine
 
         public T[] GetComponents<T>()
         {
-            var found = new System.Collections.Generic.List<T>();
+            var found = new List<T>();
             foreach (var c in components) if (c is T t) found.Add(t);
             return found.ToArray();
         }
