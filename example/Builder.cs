@@ -4,7 +4,7 @@ using UnityEngine.Events;
 using UnityEngine.UI;
 
 // Does the Unity editor's part for the scenes built in code: objects, components, sprites and button wiring.
-public static class B
+public static class Builder
 {
     static readonly Dictionary<string, Sprite> sprites = new Dictionary<string, Sprite>();
 

@@ -13,15 +13,15 @@ public static partial class PhoneScene
         fp = filesWindow.AddComponent<File_Path>();
         fp.File_Master = fm;
         fp.Load_Save = loadSave;
-        fp.path = B.Text("Path", filesWindow, "", false);
-        fp.Traço = B.Image("Path Line", filesWindow, "path_line", false).gameObject;
-        fp.voltar = B.Button(B.Image("Folder Back", filesWindow, "arrow_back", false).gameObject, fp.Voltar).gameObject;
-        Image trashMode = B.Image("Trash Mode", filesWindow, "trash_mode_off");
+        fp.path = Builder.Text("Path", filesWindow, "", false);
+        fp.Traço = Builder.Image("Path Line", filesWindow, "path_line", false).gameObject;
+        fp.voltar = Builder.Button(Builder.Image("Folder Back", filesWindow, "arrow_back", false).gameObject, fp.Voltar).gameObject;
+        Image trashMode = Builder.Image("Trash Mode", filesWindow, "trash_mode_off");
         File_Trash fileTrash = trashMode.gameObject.AddComponent<File_Trash>();
         fileTrash.FM = fm;
         fileTrash.x = trashMode;
-        fileTrash.normal = B.Sprite("trash_mode_off");
-        fileTrash.apagando = B.Sprite("trash_mode_on");
+        fileTrash.normal = Builder.Sprite("trash_mode_off");
+        fileTrash.apagando = Builder.Sprite("trash_mode_on");
         fp.deletar = trashMode.gameObject;
         fi.File_trash = fileTrash;
         icones.transform.Find("Files").GetComponent<SelectSquareFiles>().FP = fp;
@@ -30,13 +30,13 @@ public static partial class PhoneScene
         fm.FP = fp;
         fm.MP = mp2;
         fm.fileMasterGameObject = filesWindow;
-        fm.rootPai = B.Obj("Root Folder", filesWindow);
-        fm.novaPai = B.Obj("New Folder Content", filesWindow, false);
-        fm.loopPai = B.Obj("Loopanic Folder Content", filesWindow, false);
-        fm.gamePai = B.Obj("Game Folder Content", filesWindow, false);
-        GameObject newFolder = B.Button(B.Image("New Folder", fm.rootPai, "folder").gameObject, fp.NovaPastaBut).gameObject;
-        B.Text("New Folder Label", newFolder).gameObject.AddComponent<Language_Helper>().novaPasta = true;
-        B.Text("Loopanic Folder Label", B.Button(B.Image("Loopanic Folder", fm.rootPai, "folder").gameObject, fp.LoopanicBut).gameObject, "Loopanic");
+        fm.rootPai = Builder.Obj("Root Folder", filesWindow);
+        fm.novaPai = Builder.Obj("New Folder Content", filesWindow, false);
+        fm.loopPai = Builder.Obj("Loopanic Folder Content", filesWindow, false);
+        fm.gamePai = Builder.Obj("Game Folder Content", filesWindow, false);
+        GameObject newFolder = Builder.Button(Builder.Image("New Folder", fm.rootPai, "folder").gameObject, fp.NovaPastaBut).gameObject;
+        Builder.Text("New Folder Label", newFolder).gameObject.AddComponent<Language_Helper>().novaPasta = true;
+        Builder.Text("Loopanic Folder Label", Builder.Button(Builder.Image("Loopanic Folder", fm.rootPai, "folder").gameObject, fp.LoopanicBut).gameObject, "Loopanic");
 
         fm.prefabs = new[]
         {
@@ -69,10 +69,10 @@ public static partial class PhoneScene
         fm.existe = (bool[])fm.files.Clone();
         fm.iLixo = op.iTrash;
         fm.lixoVazio = op.iTrash.sprite;
-        fm.lixoCheio = B.Sprite("icon_trash_full");
+        fm.lixoCheio = Builder.Sprite("icon_trash_full");
 
         // The trash window lists the deleted files and songs; the desktop's trash icon (SelectSquare) refreshes it too.
-        fm.hellPai = B.Obj("Trash Content", trashWindow);
+        fm.hellPai = Builder.Obj("Trash Content", trashWindow);
         Trash trash = trashWindow.AddComponent<Trash>();
         trash.FM = fm;
         trash.MP = mp2;
@@ -90,69 +90,69 @@ public static partial class PhoneScene
         icones.transform.Find("Trash").GetComponent<SelectSquare>().trash = trash;
 
         // The viewer: a picture picked by name from its list (blank placeholders), or a text.
-        visualizador.imagem = B.Image("Visualizer Image", visualizador.gameObject, null, false);
-        visualizador.texto = B.Text("Visualizer Text", visualizador.gameObject, "", false);
+        visualizador.imagem = Builder.Image("Visualizer Image", visualizador.gameObject, null, false);
+        visualizador.texto = Builder.Text("Visualizer Text", visualizador.gameObject, "", false);
         for (int lingua = 0; lingua < 2; lingua++)
         {
             for (int i = 0; i < 7; i++)
             {
-                visualizador.imagens.Add(B.Sprite(LC.Files_Interno[lingua, i]));
+                visualizador.imagens.Add(Builder.Sprite(LC.Files_Interno[lingua, i]));
             }
         }
 
         // The wall shown while a video plays.
-        fi.TrumpsWall = B.Image("Video Wall", overlays, "video_wall", false).gameObject;
+        fi.TrumpsWall = Builder.Image("Video Wall", overlays, "video_wall", false).gameObject;
 
         // The mini player for aaa.mp3 / aaaHD.mp3: it pauses the music player's song and resumes it on exit.
-        GameObject mini = B.Obj("Mini Player", overlays, false);
+        GameObject mini = Builder.Obj("Mini Player", overlays, false);
         mpm.mPLayer = mini;
-        mpm.title = B.Text("Mini Player Title", mini);
+        mpm.title = Builder.Text("Mini Player Title", mini);
         mpm.source = mpm.gameObject.AddComponent<AudioSource>();
         mpm.source.enabled = false;
         mpm.sourceDoPlayerPrincipal = mp2.source;
         mpm.MP2 = mp2;
         mpm.Music1 = new AudioClip("aaa", 95);
         mpm.Music2 = new AudioClip("aaaHD", 190);
-        Image image = B.Image("Mini Play", mini, "mini_pause");
+        Image image = Builder.Image("Mini Play", mini, "mini_pause");
         MPlayer_Play1 play = image.gameObject.AddComponent<MPlayer_Play1>();
         play.MMP = mpm;
         play.x = image;
         play.eff = effects;
-        play.playNPress = B.Sprite("mini_play");
-        play.playSPress = B.Sprite("mini_play_pressed");
-        play.pauseNPress = B.Sprite("mini_pause");
-        play.pauseSPress = B.Sprite("mini_pause_pressed");
+        play.playNPress = Builder.Sprite("mini_play");
+        play.playSPress = Builder.Sprite("mini_play_pressed");
+        play.pauseNPress = Builder.Sprite("mini_pause");
+        play.pauseSPress = Builder.Sprite("mini_pause_pressed");
         mpm.MPP_Play = play;
-        image = B.Image("Mini Back", mini, "mini_back");
+        image = Builder.Image("Mini Back", mini, "mini_back");
         MPlayer_Back backButton = image.gameObject.AddComponent<MPlayer_Back>();
         backButton.MMP = mpm;
         backButton.x = image;
         backButton.eff = effects;
-        backButton.b1 = B.Sprite("mini_back");
-        backButton.b2 = B.Sprite("mini_back_pressed");
-        image = B.Image("Mini Loop", mini, "mini_loop");
+        backButton.b1 = Builder.Sprite("mini_back");
+        backButton.b2 = Builder.Sprite("mini_back_pressed");
+        image = Builder.Image("Mini Loop", mini, "mini_loop");
         MPlayer_Loop loop = image.gameObject.AddComponent<MPlayer_Loop>();
         loop.MMP = mpm;
         loop.x = image;
         loop.eff = effects;
-        loop.l1 = B.Sprite("mini_loop");
-        loop.l2 = B.Sprite("mini_loop_on");
+        loop.l1 = Builder.Sprite("mini_loop");
+        loop.l2 = Builder.Sprite("mini_loop_on");
         mpm.MMP_Loop = loop;
-        B.Button("Mini Exit", mini, "X", mpm.Exit);
+        Builder.Button("Mini Exit", mini, "X", mpm.Exit);
     }
 
     // A file's prefab asset: its label (the title Prefabs reads: the first Text under the item) and its button, named
     // like the file, whose click calls its Prefabs method. Shown as "Name(Clone)" in a folder or in the trash.
     static GameObject FileItem(string name, string label, string icon, Func<Prefabs, UnityAction> click, Action<Language_Helper_Files> language = null)
     {
-        GameObject item = B.Obj(name);
-        Text text = B.Text(name + " Label", item, label ?? "");
+        GameObject item = Builder.Obj(name);
+        Text text = Builder.Text(name + " Label", item, label ?? "");
         if (language != null)
         {
             language(text.gameObject.AddComponent<Language_Helper_Files>());
         }
-        GameObject button = B.Image(name, item, icon).gameObject;
-        B.Button(button, click(button.AddComponent<Prefabs>()));
+        GameObject button = Builder.Image(name, item, icon).gameObject;
+        Builder.Button(button, click(button.AddComponent<Prefabs>()));
         StandIn.Runtime.MakeAsset(item);
         return item;
     }

@@ -15,13 +15,13 @@ public static partial class PhoneScene
         icones.AddComponent<CollumSpace>();
 
         // Pinch to zoom the picture in the viewer (its scroll stops while two fingers are down).
-        GameObject zoom = B.Obj("Visualizer Scroll", fi.visualizer);
+        GameObject zoom = Builder.Obj("Visualizer Scroll", fi.visualizer);
         PinchZoom pinch = zoom.AddComponent<PinchZoom>();
         pinch.SR = zoom.AddComponent<ScrollRect>();
         pinch.image = visualizador.imagem.gameObject;
-        pinch.text = B.Text("Zoom", zoom);
+        pinch.text = Builder.Text("Zoom", zoom);
 
         camera.AddComponent<Monotouch>();
-        B.Obj("FPS", overlays).AddComponent<FPS>();
+        Builder.Obj("FPS", overlays).AddComponent<FPS>();
     }
 }

@@ -20,13 +20,13 @@ public static partial class PhoneScene
     {
         cells = CellPrefabs();
         // The chats stay at z 100: DesativarHotline turns a chat off below z 40.
-        chats = B.Obj("Chats");
+        chats = Builder.Obj("Chats");
         chats.transform.position = new Vector3(0, 0, 100);
-        chatClose = B.Obj("Chat Back", chats, false).AddComponent<ChatClose>();
+        chatClose = Builder.Obj("Chat Back", chats, false).AddComponent<ChatClose>();
         chatClose.messengerMaster = mm;
-        B.Image("Chat Back Arrow", chatClose.gameObject, "arrow_back");
+        Builder.Image("Chat Back Arrow", chatClose.gameObject, "arrow_back");
         back.chatClose = chatClose;
-        chatList = B.Obj("Chat List", messengerWindow);
+        chatList = Builder.Obj("Chat List", messengerWindow);
         mm.relogio = PassTimeClock();
 
         GameObject prisma, measure, scroller;
@@ -40,9 +40,9 @@ public static partial class PhoneScene
         clarie.certeza = certeza;
         clarie.mp2 = mp2;
         clarie.internet = internet;
-        clarie.conectado = B.Sprite("internet_connected");
-        clarie.desconectado = B.Sprite("internet_disconnected");
-        clarie.xdesconectado = B.Sprite("internet_x");
+        clarie.conectado = Builder.Sprite("internet_connected");
+        clarie.desconectado = Builder.Sprite("internet_disconnected");
+        clarie.xdesconectado = Builder.Sprite("internet_x");
         // Found when the chat is first opened: the open chat's cells container.
         chat.transform.Find("Clarie View").gameObject.AddComponent<ZCorrector>().lugarDasCells = new Vector3(0, 0, 120);
         mm.clarie = clarie;
@@ -55,13 +55,13 @@ public static partial class PhoneScene
         tall.LC = lc;
         tall.Scan = scanLine;
         tall.BOA = boa;
-        GameObject gif = B.Obj("Tall Stranger Gif", chat.transform.Find("Tall Stranger View").gameObject);
+        GameObject gif = Builder.Obj("Tall Stranger Gif", chat.transform.Find("Tall Stranger View").gameObject);
         EscrevendoGIF escrevendo = gif.AddComponent<EscrevendoGIF>();
         escrevendo.holder = (RectTransform)gif.transform;
         escrevendo.C = new GameObject[4];
         for (int i = 0; i < 4; i++)
         {
-            escrevendo.C[i] = B.Image("Gif " + (i + 1), gif, "eye_dot").gameObject;
+            escrevendo.C[i] = Builder.Image("Gif " + (i + 1), gif, "eye_dot").gameObject;
         }
         Entry("Tall Stranger", Messenger_Master.Usuarios.Tall, chat, true);
 
@@ -84,7 +84,7 @@ public static partial class PhoneScene
         GameObject prisma, measure, scroller;
         GameObject chat = ChatRoot(name, out prisma, out measure, out scroller);
         THistory history = chat.AddComponent<THistory>();
-        B.Field(history, "MCC", Cells<TCells>(scroller, name, history));
+        Builder.Field(history, "MCC", Cells<TCells>(scroller, name, history));
         StoryFields(history, prisma, measure, scroller);
         Entry(name, quem, chat, active, list);
         return history;
@@ -95,20 +95,20 @@ public static partial class PhoneScene
     // scroller, whose container and padders the scroller keeps (the controllers read them even while it is hidden).
     static GameObject ChatRoot(string name, out GameObject prisma, out GameObject measure, out GameObject scroller)
     {
-        GameObject root = B.Obj(name + " Chat", chats, false);
-        measure = B.Text(name + " Measure", root, "", false).gameObject;
-        GameObject view = B.Obj(name + " View", root, false);
-        B.Text(name + " Chat Title", view, name);
-        prisma = B.Obj(name + " Typing", view);
+        GameObject root = Builder.Obj(name + " Chat", chats, false);
+        measure = Builder.Text(name + " Measure", root, "", false).gameObject;
+        GameObject view = Builder.Obj(name + " View", root, false);
+        Builder.Text(name + " Chat Title", view, name);
+        prisma = Builder.Obj(name + " Typing", view);
         for (int i = 1; i <= 3; i++)
         {
-            B.Image("Dot " + i, prisma, "typing_dot", false);
+            Builder.Image("Dot " + i, prisma, "typing_dot", false);
         }
-        scroller = B.Obj(name + " Scroller", view);
+        scroller = Builder.Obj(name + " Scroller", view);
         scroller.AddComponent<EnhancedScroller>();
-        GameObject container = B.Obj("Container", scroller);
-        B.Obj("First Padder", container);
-        B.Obj("Last Padder", container);
+        GameObject container = Builder.Obj("Container", scroller);
+        Builder.Obj("First Padder", container);
+        Builder.Obj("Last Padder", container);
         return root;
     }
 
@@ -120,15 +120,15 @@ public static partial class PhoneScene
         {
             dots[i] = prisma.transform.GetChild(i).gameObject;
         }
-        B.Field(controller, "prisma", dots);
-        B.Field(controller, "text", measure.GetComponent<Text>());
-        B.Field(controller, "messengerMaster", mm);
+        Builder.Field(controller, "prisma", dots);
+        Builder.Field(controller, "text", measure.GetComponent<Text>());
+        Builder.Field(controller, "messengerMaster", mm);
         FieldInfo parent = controller.GetType().GetField("padrasto") ?? controller.GetType().GetField("padastro");
         parent.SetValue(controller, scroller);
         if (controller.GetType().GetField("timeSkip") != null)
         {
-            B.Field(controller, "timeSkip", timeSkip);
-            B.Field(controller, "backButton", back);
+            Builder.Field(controller, "timeSkip", timeSkip);
+            Builder.Field(controller, "backButton", back);
         }
     }
 
@@ -136,19 +136,19 @@ public static partial class PhoneScene
     static T Cells<T>(GameObject scroller, string name, MonoBehaviour controller) where T : MonoBehaviour
     {
         T mcc = scroller.transform.parent.parent.gameObject.AddComponent<T>();
-        B.Field(mcc, "scroller", scroller.GetComponent<EnhancedScroller>());
-        B.Field(mcc, "MCCC", cells);
-        B.Field(mcc, "HC", controller);
-        B.Field(mcc, "PTescrevendoCellViewPrefab", TypingCell(typeof(CellViewEscrevendoPT), name));
-        B.Field(mcc, "ENescrevendoCellViewPrefab", TypingCell(typeof(CellViewEscrevendoEN), name));
+        Builder.Field(mcc, "scroller", scroller.GetComponent<EnhancedScroller>());
+        Builder.Field(mcc, "MCCC", cells);
+        Builder.Field(mcc, "HC", controller);
+        Builder.Field(mcc, "PTescrevendoCellViewPrefab", TypingCell(typeof(CellViewEscrevendoPT), name));
+        Builder.Field(mcc, "ENescrevendoCellViewPrefab", TypingCell(typeof(CellViewEscrevendoEN), name));
         return mcc;
     }
 
     // The contact's entry in the chat list: name, online dot; a click opens the chat.
     static MessengerButton Entry(string name, Messenger_Master.Usuarios quem, GameObject chat, bool active, GameObject list = null)
     {
-        GameObject go = B.Obj(name, list ?? chatList, active || list != null);
-        B.Collider(go);
+        GameObject go = Builder.Obj(name, list ?? chatList, active || list != null);
+        Builder.Collider(go);
         MessengerButton button = go.AddComponent<MessengerButton>();
         button.quem = quem;
         button.messengerMaster = mm;
@@ -156,10 +156,10 @@ public static partial class PhoneScene
         button.tela = chat.transform.Find(name + " View").gameObject;
         button.lista = list ?? chatList;
         button.voltar = chatClose.gameObject;
-        button.nome = B.Text(name + " Name", go, name);
-        button.on = B.Sprite("online");
-        button.off = B.Sprite("offline");
-        button.online = B.Image(name + " Online", go, "online");
+        button.nome = Builder.Text(name + " Name", go, name);
+        button.on = Builder.Sprite("online");
+        button.off = Builder.Sprite("offline");
+        button.online = Builder.Image(name + " Online", go, "online");
         mm.contatos[(int)quem] = button;
         chat.SetActive(active);
         return button;
@@ -168,12 +168,12 @@ public static partial class PhoneScene
     // Every cell prefab the chats use, held by one MultipleCellsController (never started: it has no scroller).
     static MultipleCellsController CellPrefabs()
     {
-        MultipleCellsController c = B.Obj("Cell Prefabs", null, false).AddComponent<MultipleCellsController>();
+        MultipleCellsController c = Builder.Obj("Cell Prefabs", null, false).AddComponent<MultipleCellsController>();
         c.messageCellViewPrefab = TextCell(typeof(CellViewMessage), "Message");
         for (int n = 1; n <= 10; n++)
         {
-            B.Field(c, "messageCellViewPrefab" + n, TextCell(typeof(CellView).Assembly.GetType("CellViewMessage" + n), "Message"));
-            B.Field(c, "fadeMessageCellViewPrefab" + n, TextCell(typeof(CellView).Assembly.GetType("CellViewFadeMessage" + n), "Message"));
+            Builder.Field(c, "messageCellViewPrefab" + n, TextCell(typeof(CellView).Assembly.GetType("CellViewMessage" + n), "Message"));
+            Builder.Field(c, "fadeMessageCellViewPrefab" + n, TextCell(typeof(CellView).Assembly.GetType("CellViewFadeMessage" + n), "Message"));
         }
         c.NewMessageCellViewPrefab = TextCell(typeof(CellViewNewMessage), "New Chat");
         c.finalOptionCellViewPrefab = TextCell(typeof(CellViewFinalOption), "Answer");
@@ -187,7 +187,7 @@ public static partial class PhoneScene
 
     static EnhancedScrollerCellView NewCell(Type type, string name)
     {
-        GameObject root = B.Obj("[" + name + "]");
+        GameObject root = Builder.Obj("[" + name + "]");
         return (EnhancedScrollerCellView)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(type).Invoke(root, null);
     }
 
@@ -195,7 +195,7 @@ public static partial class PhoneScene
     static EnhancedScrollerCellView TextCell(Type type, string textName)
     {
         EnhancedScrollerCellView view = NewCell(type, type.Name);
-        Text text = B.Text(textName, view.gameObject);
+        Text text = Builder.Text(textName, view.gameObject);
         foreach (FieldInfo f in type.GetFields())
         {
             if (f.FieldType == typeof(Text))
@@ -218,7 +218,7 @@ public static partial class PhoneScene
     static EnhancedScrollerCellView TypingCell(Type type, string name)
     {
         EnhancedScrollerCellView view = TextCell(type, "Typing");
-        B.Field(view, "nameo", name);
+        Builder.Field(view, "nameo", name);
         return view;
     }
 
@@ -228,15 +228,15 @@ public static partial class PhoneScene
         CellViewOptions view = (CellViewOptions)NewCell(typeof(CellViewOptions), "Option");
         SelectOption so = view.gameObject.AddComponent<SelectOption>();
         view.SO = so;
-        so.bloc1 = view.bloc1 = B.Image("Option Block 1", view.gameObject, "bubble");
-        so.tBut1 = view.opcao1 = B.Text("Option 1", so.bloc1.gameObject);
-        B.Button(view.opcao1.gameObject, so.Botao1);
-        so.iBut1 = B.Image("Selected 1", view.gameObject, "selected", false);
+        so.bloc1 = view.bloc1 = Builder.Image("Option Block 1", view.gameObject, "bubble");
+        so.tBut1 = view.opcao1 = Builder.Text("Option 1", so.bloc1.gameObject);
+        Builder.Button(view.opcao1.gameObject, so.Botao1);
+        so.iBut1 = Builder.Image("Selected 1", view.gameObject, "selected", false);
         so.iSend1 = SendIcon("Send 1", view, 0);
-        so.bloc2 = view.bloc2 = B.Image("Option Block 2", view.gameObject, "bubble");
-        so.tBut2 = view.opcao2 = B.Text("Option 2", so.bloc2.gameObject);
-        B.Button(view.opcao2.gameObject, so.Botao2);
-        so.iBut2 = B.Image("Selected 2", view.gameObject, "selected", false);
+        so.bloc2 = view.bloc2 = Builder.Image("Option Block 2", view.gameObject, "bubble");
+        so.tBut2 = view.opcao2 = Builder.Text("Option 2", so.bloc2.gameObject);
+        Builder.Button(view.opcao2.gameObject, so.Botao2);
+        so.iBut2 = Builder.Image("Selected 2", view.gameObject, "selected", false);
         so.iSend2 = SendIcon("Send 2", view, 1);
         StandIn.Runtime.MakeAsset(view.gameObject);
         return view;
@@ -247,10 +247,10 @@ public static partial class PhoneScene
         CellViewOneOption view = (CellViewOneOption)NewCell(typeof(CellViewOneOption), "OneOption");
         SelectOneOption so = view.gameObject.AddComponent<SelectOneOption>();
         view.SO = so;
-        so.bloc1 = view.bloc1 = B.Image("Option Block", view.gameObject, "bubble");
-        so.tBut1 = view.opcao1 = B.Text("Option", so.bloc1.gameObject);
-        B.Button(view.opcao1.gameObject, so.Botao1);
-        so.iBut1 = B.Image("Selected", view.gameObject, "selected", false);
+        so.bloc1 = view.bloc1 = Builder.Image("Option Block", view.gameObject, "bubble");
+        so.tBut1 = view.opcao1 = Builder.Text("Option", so.bloc1.gameObject);
+        Builder.Button(view.opcao1.gameObject, so.Botao1);
+        so.iBut1 = Builder.Image("Selected", view.gameObject, "selected", false);
         so.iSend1 = SendIcon("Send", view, 0);
         StandIn.Runtime.MakeAsset(view.gameObject);
         return view;
@@ -258,38 +258,38 @@ public static partial class PhoneScene
 
     static Image SendIcon(string name, CellView view, int value)
     {
-        Image icon = B.Image(name, view.gameObject, "send", false);
+        Image icon = Builder.Image(name, view.gameObject, "send", false);
         SendOption send = icon.gameObject.AddComponent<SendOption>();
         send.cell = view;
         send.value = value;
-        B.Button(icon.gameObject, send.Click);
+        Builder.Button(icon.gameObject, send.Click);
         return icon;
     }
 
     // "Algum tempo depois...": the clock the skipped waits show.
     static PassTime PassTimeClock()
     {
-        GameObject go = B.Obj("Pass Time", overlays, false);
+        GameObject go = Builder.Obj("Pass Time", overlays, false);
         PassTime passTime = go.AddComponent<PassTime>();
-        passTime.back = B.Image("Pass Time Back", go, "black").gameObject;
-        passTime.clock = B.Image("Pass Time Clock", go, "clock").gameObject;
-        passTime.ponteiro = B.Image("Pass Time Hand", passTime.clock, "clock_hand").transform;
-        passTime.text = B.Text("Pass Time Text", go);
+        passTime.back = Builder.Image("Pass Time Back", go, "black").gameObject;
+        passTime.clock = Builder.Image("Pass Time Clock", go, "clock").gameObject;
+        passTime.ponteiro = Builder.Image("Pass Time Hand", passTime.clock, "clock_hand").transform;
+        passTime.text = Builder.Text("Pass Time Text", go);
         return passTime;
     }
 
     // The new-message notice: "New message / from <contact>"; a click opens that contact's chat.
     static Fade NewMessageNotice()
     {
-        GameObject go = B.Obj("New Message", overlays, false);
-        go.AddComponent<Image>().sprite = B.Sprite("notice");
-        B.Collider(go);
+        GameObject go = Builder.Obj("New Message", overlays, false);
+        go.AddComponent<Image>().sprite = Builder.Sprite("notice");
+        Builder.Collider(go);
         Fade fade = go.AddComponent<Fade>();
-        fade.Iimage = B.Image("New Message Icon", go, "messenger_icon");
+        fade.Iimage = Builder.Image("New Message Icon", go, "messenger_icon");
         fade.image = (RectTransform)fade.Iimage.transform;
-        fade.Ttext = B.Text("New Message Title", go);
+        fade.Ttext = Builder.Text("New Message Title", go);
         fade.text = (RectTransform)fade.Ttext.transform;
-        fade.Ttext2 = B.Text("New Message From", go);
+        fade.Ttext2 = Builder.Text("New Message From", go);
         fade.text2 = (RectTransform)fade.Ttext2.transform;
         fade.fulltext = new Color(1, 1, 1, 0);
         fade.messenger_master = mm;
@@ -311,10 +311,10 @@ public static partial class PhoneScene
     // The list's "Add user" button: Messenger_Master.AdicionarUsuario has the Certeza dialog ask a user name.
     static void AddUserButton()
     {
-        GameObject add = B.Obj("Add User", chatList);
-        Language(B.Text("Add User Label", add, "Add user"), h => h.adicionarTitulo = true);
+        GameObject add = Builder.Obj("Add User", chatList);
+        Language(Builder.Text("Add User Label", add, "Add user"), h => h.adicionarTitulo = true);
         mm.certeza = certeza;
-        B.Button(add, mm.AdicionarUsuario);
+        Builder.Button(add, mm.AdicionarUsuario);
     }
 }
 

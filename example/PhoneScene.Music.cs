@@ -20,32 +20,32 @@ public static partial class PhoneScene
         mp2.musicexiste = new[] { false, true, true, true, true, true, true, true };
 
         // The song list: a scroll holding the content the song buttons are created in; scrolling it calls ScrollBug.musicas.
-        GameObject list = B.Obj("Song List", musicWindow);
+        GameObject list = Builder.Obj("Song List", musicWindow);
         list.AddComponent<ScrollRect>().onValueChanged.AddListener(list.AddComponent<ScrollBug>().musicas);
-        GameObject content = B.Obj("Content", list);
+        GameObject content = Builder.Obj("Content", list);
         mp2.content = content;
         mp2.CS = content.AddComponent<ChildSlave>();
         mp2.CS.MP = mp2;
         mp2.CS.MusicButton = SongButton();
 
         Player_Previous previous = PlayerButton<Player_Previous>("Previous", "previous");
-        previous.S1 = B.Sprite("previous_pressed");
-        previous.S2 = B.Sprite("previous");
+        previous.S1 = Builder.Sprite("previous_pressed");
+        previous.S2 = Builder.Sprite("previous");
         Player_Play play = PlayerButton<Player_Play>("Play", "play");
-        play.PS1 = B.Sprite("play_pressed");
-        play.PS2 = B.Sprite("play");
-        play.paS1 = B.Sprite("pause_pressed");
-        play.paS2 = B.Sprite("pause");
+        play.PS1 = Builder.Sprite("play_pressed");
+        play.PS2 = Builder.Sprite("play");
+        play.paS1 = Builder.Sprite("pause_pressed");
+        play.paS2 = Builder.Sprite("pause");
         mp2.PP = play;
         Player_Next next = PlayerButton<Player_Next>("Next", "next");
-        next.S1 = B.Sprite("next_pressed");
-        next.S2 = B.Sprite("next");
+        next.S1 = Builder.Sprite("next_pressed");
+        next.S2 = Builder.Sprite("next");
         Player_Loop loop = PlayerButton<Player_Loop>("Loop", "loop");
-        loop.S1 = B.Sprite("loop_on");
-        loop.S2 = B.Sprite("loop");
+        loop.S1 = Builder.Sprite("loop_on");
+        loop.S2 = Builder.Sprite("loop");
         Player_Trash trash = PlayerButton<Player_Trash>("Trash Mode", "trash");
-        trash.S1 = B.Sprite("trash_on");
-        trash.S2 = B.Sprite("trash");
+        trash.S1 = Builder.Sprite("trash_on");
+        trash.S2 = Builder.Sprite("trash");
         mp2.Player_Trash = trash;
 
         effects.clickDown = new AudioClip("click_down", 0.1f);
@@ -61,16 +61,16 @@ public static partial class PhoneScene
     // The song button prefab: its name (NomeM), the CD that shows playing/paused (CDimbolo) and the pressed effect.
     static GameObject SongButton()
     {
-        GameObject song = B.Obj("Song");
+        GameObject song = Builder.Obj("Song");
         ((RectTransform)song.transform).sizeDelta = new Vector2(900, 120);
-        B.Collider(song);
+        Builder.Collider(song);
         MusicButtonPrefab button = song.AddComponent<MusicButtonPrefab>();
-        button.Tocando = B.Sprite("cd_playing");
-        button.NTocando = B.Sprite("cd");
-        button.Pausado = B.Sprite("cd_paused");
-        B.Image("effect", song, "pressed");
-        B.Image("CDimbolo", song, "cd");
-        Text name = B.Text("NomeM", song);
+        button.Tocando = Builder.Sprite("cd_playing");
+        button.NTocando = Builder.Sprite("cd");
+        button.Pausado = Builder.Sprite("cd_paused");
+        Builder.Image("effect", song, "pressed");
+        Builder.Image("CDimbolo", song, "cd");
+        Text name = Builder.Text("NomeM", song);
         name.gameObject.AddComponent<TextCenter>().anchor = TextAnchor.MiddleLeft;
         song.AddComponent<ResizeCollider>();
         StandIn.Runtime.MakeAsset(song);
@@ -79,12 +79,12 @@ public static partial class PhoneScene
 
     static T PlayerButton<T>(string name, string sprite) where T : MonoBehaviour
     {
-        Image image = B.Image(name, musicWindow, sprite);
-        B.Collider(image.gameObject);
+        Image image = Builder.Image(name, musicWindow, sprite);
+        Builder.Collider(image.gameObject);
         T button = image.gameObject.AddComponent<T>();
-        B.Field(button, "MP", mp2);
-        B.Field(button, "x", image);
-        B.Field(button, "eff", effects);
+        Builder.Field(button, "MP", mp2);
+        Builder.Field(button, "x", image);
+        Builder.Field(button, "eff", effects);
         return button;
     }
 }

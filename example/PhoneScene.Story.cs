@@ -8,31 +8,31 @@ public static partial class PhoneScene
     static void Story()
     {
         ClicaNet net = internet.gameObject.AddComponent<ClicaNet>();
-        net.bc = B.Collider(internet.gameObject, false);
+        net.bc = Builder.Collider(internet.gameObject, false);
         net.MM = mm;
         mm.conexao = BadConnection();
         mm.avisos = overlays.transform;
         mm.download = DownloadWindow();
-        mm.olho = B.Image("Eye", overlays, "the_eye", false).gameObject;
+        mm.olho = Builder.Image("Eye", overlays, "the_eye", false).gameObject;
         CutScenePart();
         TheEndScreens();
 
-        GameObject emergency = B.Obj("Emergency Buttons", emergencyWindow);
+        GameObject emergency = Builder.Obj("Emergency Buttons", emergencyWindow);
         Contact<Hystory_Controller_Police, Police_MultipleCellsController>("Police", Messenger_Master.Usuarios.Police, false, emergency);
         Language(mm.contatos[(int)Messenger_Master.Usuarios.Police].nome, h => h.police = true);
-        Language(B.Text("Firefighters", emergency, "Firefighters"), h => h.fireman = true);
+        Language(Builder.Text("Firefighters", emergency, "Firefighters"), h => h.fireman = true);
     }
 
     // The prefab Messenger_Master.IntantBadConnection instantiates (inactive: it sets especial before OnEnable reads it).
     static GameObject BadConnection()
     {
-        GameObject root = B.Obj("Bad Connection", null, false);
+        GameObject root = Builder.Obj("Bad Connection", null, false);
         Connection_Prefab prefab = root.AddComponent<Connection_Prefab>();
-        prefab.back = B.Image("Bad Connection Back", root, "black");
-        prefab.tela = B.Image("Bad Connection Window", root, "window");
-        prefab.x = B.Image("Bad Connection X", root, "no_connection");
-        prefab.text = B.Text("Bad Connection Text", root);
-        B.Obj("Bad Connection Wall", root, true, "TRUMP");
+        prefab.back = Builder.Image("Bad Connection Back", root, "black");
+        prefab.tela = Builder.Image("Bad Connection Window", root, "window");
+        prefab.x = Builder.Image("Bad Connection X", root, "no_connection");
+        prefab.text = Builder.Text("Bad Connection Text", root);
+        Builder.Obj("Bad Connection Wall", root, true, "TRUMP");
         StandIn.Runtime.MakeAsset(root);
         return root;
     }
@@ -40,22 +40,22 @@ public static partial class PhoneScene
     // A click on the window downloads (0-100 %); the X closes it.
     static DownloadingFile DownloadWindow()
     {
-        GameObject window = B.Obj("Download", overlays, false);
-        window.AddComponent<Image>().sprite = B.Sprite("download_window");
+        GameObject window = Builder.Obj("Download", overlays, false);
+        window.AddComponent<Image>().sprite = Builder.Sprite("download_window");
         DownloadingFile download = window.AddComponent<DownloadingFile>();
-        download.bc = B.Collider(window);
-        download.status = B.Image("Download Status", window, "download");
-        download.baixar = B.Sprite("download");
-        download.baixando = B.Sprite("downloading");
-        download.baixado = B.Sprite("downloaded");
-        download.titulo = B.Text("Download Title", window);
-        download.mensagem = B.Text("Download Message", window);
-        download.porcentagem = B.Text("Download Percent", window);
+        download.bc = Builder.Collider(window);
+        download.status = Builder.Image("Download Status", window, "download");
+        download.baixar = Builder.Sprite("download");
+        download.baixando = Builder.Sprite("downloading");
+        download.baixado = Builder.Sprite("downloaded");
+        download.titulo = Builder.Text("Download Title", window);
+        download.mensagem = Builder.Text("Download Message", window);
+        download.porcentagem = Builder.Text("Download Percent", window);
         download.tempo = 0.02f;
-        CloseMessage close = B.Obj("Download Close", window, false).AddComponent<CloseMessage>();
+        CloseMessage close = Builder.Obj("Download Close", window, false).AddComponent<CloseMessage>();
         close.janela = window;
         close.icones = icones;
-        B.Image("Download Close X", close.gameObject, "x");
+        Builder.Image("Download Close X", close.gameObject, "x");
         download.xes = close.gameObject;
         return download;
     }
@@ -63,13 +63,13 @@ public static partial class PhoneScene
     // Clarie's C63 enables it: back to the messenger list, whose names (and the menu's) turn into "Isaac" for a moment.
     static void CutScenePart()
     {
-        GameObject cut = B.Obj("Cut Scene", overlays);
+        GameObject cut = Builder.Obj("Cut Scene", overlays);
         cutScene = cut.AddComponent<CutScene>();
         cutScene.enabled = false;
         cutScene.backButton = back;
         cutScene.messenger = messengerIcon;
         cutScene.bug = glitch;
-        cutScene.trump = B.Obj("Cut Scene Wall", cut, false);
+        cutScene.trump = Builder.Obj("Cut Scene Wall", cut, false);
         Messenger_Master.Usuarios[] names = { Messenger_Master.Usuarios.Clarie, Messenger_Master.Usuarios.Rory, Messenger_Master.Usuarios.Tall,
             Messenger_Master.Usuarios.Mad, Messenger_Master.Usuarios.Foster, Messenger_Master.Usuarios.Hot, Messenger_Master.Usuarios.Cat };
         cutScene.coisasA = new Text[14];
@@ -86,17 +86,17 @@ public static partial class PhoneScene
     // continue and restart.
     static void TheEndScreens()
     {
-        GameObject logOff = B.Obj("Log Off", overlays, false);
-        B.Button(logOff, theEnd.MostrarJanela);
+        GameObject logOff = Builder.Obj("Log Off", overlays, false);
+        Builder.Button(logOff, theEnd.MostrarJanela);
         theEnd.logOff = logOff;
-        theEnd.final = B.Text("Final", logOff);
-        Image black = B.Image("Black", logOff, "black");
+        theEnd.final = Builder.Text("Final", logOff);
+        Image black = Builder.Image("Black", logOff, "black");
         black.color = new Color(0, 0, 0, 0);
         theEnd.blacku = black.gameObject;
-        theEnd.janela = B.Obj("End Window", logOff, false);
-        theEnd.creditos = B.Text("End Credits Label", B.Button("End Credits", theEnd.janela, null, theEnd.MostrarCreditos).gameObject);
-        theEnd.continuar = B.Text("End Continue Label", B.Button("End Continue", theEnd.janela, null, theEnd.VoltarParaOJogo).gameObject);
-        theEnd.restart = B.Text("End Restart Label", B.Button("End Restart", theEnd.janela, null, theEnd.Reiniciar).gameObject);
+        theEnd.janela = Builder.Obj("End Window", logOff, false);
+        theEnd.creditos = Builder.Text("End Credits Label", Builder.Button("End Credits", theEnd.janela, null, theEnd.MostrarCreditos).gameObject);
+        theEnd.continuar = Builder.Text("End Continue Label", Builder.Button("End Continue", theEnd.janela, null, theEnd.VoltarParaOJogo).gameObject);
+        theEnd.restart = Builder.Text("End Restart Label", Builder.Button("End Restart", theEnd.janela, null, theEnd.Reiniciar).gameObject);
         theEnd.credits = settingsWindow.transform.Find("Settings Page/Credits").gameObject;
         theEnd.reset = reset;
         theEnd.backB = back;

@@ -60,7 +60,7 @@ public static partial class PhoneScene
 
     static void Core()
     {
-        camera = B.Obj("Main Camera", null, true, "MainCamera");
+        camera = Builder.Obj("Main Camera", null, true, "MainCamera");
         glitch = camera.AddComponent<GlitchEffect>();
         glitch.enabled = false;
         // on at its rest strength: Clarie's glitches (FishEyeBug) bend it and never switch it on themselves
@@ -69,7 +69,7 @@ public static partial class PhoneScene
         grayscale.enabled = false;
 
         // "EventSystem" (found by name) is also the object tagged "EventS": the music source the glitches distort.
-        eventSystem = B.Obj("EventSystem", null, true, "EventS");
+        eventSystem = Builder.Obj("EventSystem", null, true, "EventS");
         AudioSource musicSource = eventSystem.AddComponent<AudioSource>();
         AudioDistortionFilter distortion = eventSystem.AddComponent<AudioDistortionFilter>();
         distortion.enabled = false;
@@ -83,52 +83,52 @@ public static partial class PhoneScene
         mp2.source = musicSource;
         theEnd = eventSystem.AddComponent<TheEnd>();
         theEnd.enabled = false;
-        GameObject effectsObject = B.Obj("Effects", eventSystem);
+        GameObject effectsObject = Builder.Obj("Effects", eventSystem);
         effects = effectsObject.AddComponent<Effects>();
         effects.source = effectsObject.AddComponent<AudioSource>();
 
-        GameObject lcObject = B.Obj("LC", null, true, "LC");
+        GameObject lcObject = Builder.Obj("LC", null, true, "LC");
         lc = lcObject.AddComponent<LC>();
         loadSave = lcObject.AddComponent<Load_Save>();
         setLog = lcObject.AddComponent<Set_Log>();
         lc.load_save = loadSave;
         lc.Fonte = new Font("Underline");
 
-        GameObject filesMaster = B.Obj("Files Master", null, true, "File_image");
+        GameObject filesMaster = Builder.Obj("Files Master", null, true, "File_image");
         fi = filesMaster.AddComponent<File_Images>();
         fm = filesMaster.AddComponent<File_Master>();
         fi.File_Master = fm;
         fm.FI = fi;
-        GameObject miniPlayerMaster = B.Obj("Mini Player Master", null, true, "MPlayerMaster");
+        GameObject miniPlayerMaster = Builder.Obj("Mini Player Master", null, true, "MPlayerMaster");
         mpm = miniPlayerMaster.AddComponent<MPlayer_Master>();
-        mm = B.Obj("Messenger Master").AddComponent<Messenger_Master>();
+        mm = Builder.Obj("Messenger Master").AddComponent<Messenger_Master>();
 
-        canvas = B.Obj("Phone");
+        canvas = Builder.Obj("Phone");
         canvas.AddComponent<Canvas>();
         lc.canvas = canvas.transform;
 
-        GameObject statusBar = B.Obj("Status Bar", canvas);
-        internet = B.Image("Internet", statusBar, "internet_connected");
-        GameObject clockObject = B.Obj("Clock", statusBar, true, "Clock");
+        GameObject statusBar = Builder.Obj("Status Bar", canvas);
+        internet = Builder.Image("Internet", statusBar, "internet_connected");
+        GameObject clockObject = Builder.Obj("Clock", statusBar, true, "Clock");
         clock = clockObject.AddComponent<Clock>();
-        clock.relogio = B.Text("Clock Time", clockObject, " 00:00");
-        clock.collideru = B.Collider(clockObject, false);
+        clock.relogio = Builder.Text("Clock Time", clockObject, " 00:00");
+        clock.collideru = Builder.Collider(clockObject, false);
         clock.file_image = fi;
         clock.tempototal = 10;
         clock.tempociclo = 1;
-        boa.barra = (RectTransform)B.Image("Loading Bar", statusBar, "loading_bar", false).transform;
+        boa.barra = (RectTransform)Builder.Image("Loading Bar", statusBar, "loading_bar", false).transform;
 
         // The desktop: the icons are hidden until the welcome goes away (ChatDesaparecer).
-        icones = B.Obj("Icones", canvas, false);
+        icones = Builder.Obj("Icones", canvas, false);
         lc.SoOrganizando = icones;
-        GameObject welcome = B.Obj("Welcome", canvas);
-        B.Text("Welcome Text", welcome, "Isaac Morton");
+        GameObject welcome = Builder.Obj("Welcome", canvas);
+        Builder.Text("Welcome Text", welcome, "Isaac Morton");
         welcome.AddComponent<ChatDesaparecer>().Icones = icones;
 
         // If the icons ever stay hidden with no window open, this brings them back (BugDeSumirTudo, started by each window).
         guard = canvas.AddComponent<BugDeSumirTudo>();
         guard.icones = icones;
-        GameObject windows = B.Obj("Windows", canvas);
+        GameObject windows = Builder.Obj("Windows", canvas);
         messengerWindow = Window("Messenger", windows, 0);
         musicWindow = Window("Music", windows, 1);
         filesWindow = Window("Files", windows, 2);
@@ -183,27 +183,27 @@ public static partial class PhoneScene
         boa.OP = op;
 
         // Back (the phone's back key) and the shutdown question.
-        back = B.Obj("Back", canvas).AddComponent<BackButton>();
+        back = Builder.Obj("Back", canvas).AddComponent<BackButton>();
         back.OP = op;
         back.loopanic = loopanicWindow;
         back.icones = icones;
         back.messengerMaster = mm;
-        B.Button(back.gameObject, back.Voltar);
-        Language(B.Text("Exit Title", exitWindow), h => h.tituloAvisoShutDown = true);
-        Language(B.Text("Exit Question", exitWindow), h => h.perguntaAvisoShutDown = true);
-        Desativar no = B.Obj("Exit No", exitWindow).AddComponent<Desativar>();
+        Builder.Button(back.gameObject, back.Voltar);
+        Language(Builder.Text("Exit Title", exitWindow), h => h.tituloAvisoShutDown = true);
+        Language(Builder.Text("Exit Question", exitWindow), h => h.perguntaAvisoShutDown = true);
+        Desativar no = Builder.Obj("Exit No", exitWindow).AddComponent<Desativar>();
         no.quemDesativar = new[] { exitWindow };
         no.BOA = boa;
-        Language(B.Text("Exit No Label", no.gameObject), h => h.avisoPart2 = true);
-        B.Button(no.gameObject, () => { no.Desativarr(); icones.SetActive(true); });
-        Language(B.Text("Exit Yes Label", B.Button("Exit Yes", exitWindow, null, StandIn.Runtime.Quit).gameObject), h => h.avisoPart1 = true);
+        Language(Builder.Text("Exit No Label", no.gameObject), h => h.avisoPart2 = true);
+        Builder.Button(no.gameObject, () => { no.Desativarr(); icones.SetActive(true); });
+        Language(Builder.Text("Exit Yes Label", Builder.Button("Exit Yes", exitWindow, null, StandIn.Runtime.Quit).gameObject), h => h.avisoPart1 = true);
 
-        overlays = B.Obj("Overlays");
+        overlays = Builder.Obj("Overlays");
         overlays.AddComponent<Canvas>();
-        GameObject visualizer = B.Obj("Visualizer", overlays, false);
+        GameObject visualizer = Builder.Obj("Visualizer", overlays, false);
         visualizador = visualizer.AddComponent<Visualizador>();
         fi.visualizer = visualizer;
-        fi.visualizerTitle = B.Text("Visualizer Title", visualizer);
+        fi.visualizerTitle = Builder.Text("Visualizer Title", visualizer);
         fi.Visualizador = visualizador;
         fi.Barraopen = boa;
         fi.MP = mp2;
@@ -211,10 +211,10 @@ public static partial class PhoneScene
         fi.Files = filesWindow;
         fi.icones = icones;
         fi.JanelaLoopanic = loopanicWindow;
-        visualizerClose = B.Obj("Visualizer Close", visualizer).AddComponent<CloseMessage>();
+        visualizerClose = Builder.Obj("Visualizer Close", visualizer).AddComponent<CloseMessage>();
         visualizerClose.janela = visualizer;
         visualizerClose.icones = icones;
-        B.Collider(visualizerClose.gameObject);
+        Builder.Collider(visualizerClose.gameObject);
         certeza = Dialog();
         fi.Certeza = certeza;
         fi.certeza = certeza.gameObject;
@@ -223,15 +223,15 @@ public static partial class PhoneScene
     // A window of the desktop, with its title (LC.UiTitulos) when it has one.
     static GameObject Window(string name, GameObject parent, int title)
     {
-        GameObject window = B.Obj(name + " Window", parent, false);
-        window.AddComponent<Image>().sprite = B.Sprite("window");
+        GameObject window = Builder.Obj(name + " Window", parent, false);
+        window.AddComponent<Image>().sprite = Builder.Sprite("window");
         window.AddComponent<CagarNoPau>().Icones = icones;
         BugDeSumirTudo check = window.AddComponent<BugDeSumirTudo>();
         check.chamar = true;
         check.bugao = guard;
         if (title >= 0)
         {
-            titles[title] = B.Text(name + " Title", window, name);
+            titles[title] = Builder.Text(name + " Title", window, name);
         }
         return window;
     }
@@ -239,16 +239,16 @@ public static partial class PhoneScene
     // A desktop icon: its picture, the pressed square and the label "Text" (the menu entries LC translates, underlined).
     static SelectSquareAll Icon(string name, int menu, SelectSquareAll.Tipo tipo, GameObject window, out Image picture)
     {
-        GameObject icon = B.Obj(name, icones);
-        B.Collider(icon);
+        GameObject icon = Builder.Obj(name, icones);
+        Builder.Collider(icon);
         SelectSquareAll select = icon.AddComponent<SelectSquareAll>();
         select.qualJanela = tipo;
         select.janela = window;
         select.BOA = boa;
-        select.Square = B.Image(name + " Square", icon, "square", false).gameObject;
-        picture = B.Image(name + " Icon", icon, "icon_" + name.ToLower());
+        select.Square = Builder.Image(name + " Square", icon, "square", false).gameObject;
+        picture = Builder.Image(name + " Icon", icon, "icon_" + name.ToLower());
         select.icone = picture;
-        select.text = B.Text("Text", icon, name);
+        select.text = Builder.Text("Text", icon, name);
         if (menu >= 0)
         {
             menuTexts[menu] = select.text;

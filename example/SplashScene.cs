@@ -5,7 +5,7 @@ public static class SplashScene
 {
     public static void Build()
     {
-        GameObject splash = B.Obj("Splash");
+        GameObject splash = Builder.Obj("Splash");
         GUITexture picture = splash.AddComponent<GUITexture>();
         picture.texture = new Texture2D(1080, 1920);
         splash.AddComponent<SplashScreen>().loadLevelName = "Login";
