@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// The small scene helpers (job 26) placed where their fields say. TextCenter, ResizeCollider and ScrollBug sit on the song
+// The small scene helpers placed where their fields say. TextCenter, ResizeCollider and ScrollBug sit on the song
 // list (PhoneScene.Music.cs), RemoveSpaceInput on the password input, ElipticalRain on the Loop Effects rain.
 public static partial class PhoneScene
 {

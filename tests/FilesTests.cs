@@ -8,7 +8,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Jobs 15-19: folders and passwords, documents, delete and restore, videos, the mini player; then the rules they rest on.
+// Folders and passwords, documents, delete and restore, videos, the mini player; then the rules they rest on.
 public class FilesTests : GameTest
 {
     static File_Master FM => GameObject.FindGameObjectWithTag("File_image").GetComponent<File_Master>();

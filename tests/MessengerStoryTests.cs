@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using Eventos = Messenger_Master.IntraEventos;
 
-// Jobs 8, 11-14: the other contacts and the story events, connection drops, received files, glitches, the cut scene,
+// The other contacts and the story events, connection drops, received files, glitches, the cut scene,
 // the end, users and cheat codes. Some tests start from a saved game, as a player who already played up to there.
 public class MessengerStoryTests : ChatTest
 {

@@ -41,7 +41,7 @@ public abstract class ChatTest : GameTest
     }
 }
 
-// Jobs 6, 7, 9, 10: Clarie's and Tall Stranger's chats, the new-message notice, timed waits and time skip.
+// Clarie's and Tall Stranger's chats, the new-message notice, timed waits and time skip.
 public class MessengerTests : ChatTest
 {
     [Fact]

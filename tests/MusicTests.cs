@@ -3,7 +3,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Jobs 20-21: the music player and deleting songs; then its rules: wrap-around, the end of a song, ids after a delete.
+// The music player and deleting songs; then its rules: wrap-around, the end of a song, ids after a delete.
 public class MusicTests : GameTest
 {
     static MusicPlayer2 Player

@@ -4,7 +4,7 @@ using StandIn;
 using UnityEngine;
 using Xunit;
 
-// Jobs 22-26: visual effects, music autoplay, credits, reset and the scene helpers; then the rules reset rests on.
+// Visual effects, music autoplay, credits, reset and the scene helpers; then the rules reset rests on.
 public class SettingsTests : GameTest
 {
     static void NoErrors()

@@ -1,6 +1,6 @@
 using Xunit;
 
-// Jobs 1-5: start, login language, log in, desktop and windows, interface language.
+// Start, login language, log in, desktop and windows, interface language.
 public class StartTests : GameTest
 {
     [Fact]
