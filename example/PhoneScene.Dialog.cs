@@ -39,8 +39,8 @@ public static partial class PhoneScene
         // Messenger_Master.RefazerConversas builds the chats again in the new language.
         GameObject lingua = Builder.Obj("Lingua", root, false);
         GameObject lista = Builder.Obj("Lista", Builder.Obj("Fundo", Builder.Obj("Janela", lingua)));
-        LanguageButton("PT", lista, 0);
-        LanguageButton("EN", lista, 1);
+        LanguageButton("PT", lista, LC.Linguas.pt);
+        LanguageButton("EN", lista, LC.Linguas.en);
         languagePanel = lingua;
 
         c.theEye = Builder.Image("The Eye", root, "the_eye", false).gameObject;
@@ -49,11 +49,11 @@ public static partial class PhoneScene
 
     static GameObject languagePanel;
 
-    static void LanguageButton(string name, GameObject lista, int lingua)
+    static void LanguageButton(string name, GameObject lista, LC.Linguas lingua)
     {
         GameObject holder = Builder.Obj(name, lista);
         Prefabs prefab = Builder.Obj("Button " + name, holder).AddComponent<Prefabs>();
         Builder.Text("Button " + name + " Label", prefab.gameObject, name == "PT" ? "Português" : "English");
-        Builder.Button(prefab.gameObject, () => { prefab.MudarLingua(lingua); lc.Checar(); mm.RefazerConversas(); });
+        Builder.Button(prefab.gameObject, () => { prefab.MudarLingua((int)lingua); lc.Checar(); mm.RefazerConversas(); });
     }
 }
