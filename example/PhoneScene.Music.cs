@@ -11,7 +11,7 @@ public static partial class PhoneScene
     static void Music()
     {
         mp2.FM = fm;
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < songNames.Length; i++)
         {
             mp2.musics[i] = new AudioClip(songNames[i], songLengths[i]);
         }
