@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-// The small scene helpers (job 26) placed where their fields say. TextCenter, ResizeCollider and ScrollBug sit on the song
+// The small scene helpers placed where their fields say. TextCenter, ResizeCollider and ScrollBug sit on the song
 // list (PhoneScene.Music.cs), RemoveSpaceInput on the password input, ElipticalRain on the Loop Effects rain.
 public static partial class PhoneScene
 {
@@ -15,13 +15,13 @@ public static partial class PhoneScene
         icones.AddComponent<CollumSpace>();
 
         // Pinch to zoom the picture in the viewer (its scroll stops while two fingers are down).
-        GameObject zoom = B.Obj("Visualizer Scroll", fi.visualizer);
+        GameObject zoom = Builder.Obj("Visualizer Scroll", fi.visualizer);
         PinchZoom pinch = zoom.AddComponent<PinchZoom>();
         pinch.SR = zoom.AddComponent<ScrollRect>();
         pinch.image = visualizador.imagem.gameObject;
-        pinch.text = B.Text("Zoom", zoom);
+        pinch.text = Builder.Text("Zoom", zoom);
 
         camera.AddComponent<Monotouch>();
-        B.Obj("FPS", overlays).AddComponent<FPS>();
+        Builder.Obj("FPS", overlays).AddComponent<FPS>();
     }
 }
