@@ -249,7 +249,7 @@ public class File_Images : MonoBehaviour
 			var ScenariosPortug= Directory.GetFiles(Application.persistentDataPath);
 			var arquivoPortug = Application.persistentDataPath + "/" + videos[0];
 			if(!ScenariosPortug.Contains(arquivoPortug)){
-				StartCoroutine(ExecutarVideo(LC.Files_Interno[(int)LC.Linguas.en,9]));
+				StartCoroutine(ExecutarVideo(LC.Files_Interno[1,9]));
 			}
 			else{
 				StartCoroutine (ExecutarVideo (LC.Files_Interno [(int)LC.ling, 9]));
@@ -271,7 +271,7 @@ public class File_Images : MonoBehaviour
 			var ScenariosPortug= Directory.GetFiles(Application.persistentDataPath);
 			var arquivoPortug = Application.persistentDataPath + "/" + videos[1];
 			if(!ScenariosPortug.Contains(arquivoPortug)){
-				StartCoroutine(ExecutarVideo(LC.Files_Interno[(int)LC.Linguas.en,10]));
+				StartCoroutine(ExecutarVideo(LC.Files_Interno[1,10]));
 			}
 			else{
 				StartCoroutine (ExecutarVideo (LC.Files_Interno [(int)LC.ling, 10]));
@@ -292,7 +292,7 @@ public class File_Images : MonoBehaviour
 			var ScenariosPortug= Directory.GetFiles(Application.persistentDataPath);
 			var arquivoPortug = Application.persistentDataPath + "/" + videos[2];
 			if(!ScenariosPortug.Contains(arquivoPortug)){
-				StartCoroutine(ExecutarVideo(LC.Files_Interno[(int)LC.Linguas.en,11]));
+				StartCoroutine(ExecutarVideo(LC.Files_Interno[1,11]));
 			}
 			else{
 				StartCoroutine (ExecutarVideo (LC.Files_Interno [(int)LC.ling, 11]));
@@ -313,7 +313,7 @@ public class File_Images : MonoBehaviour
 			var ScenariosPortug= Directory.GetFiles(Application.persistentDataPath);
 			var arquivoPortug = Application.persistentDataPath + "/" + videos[3];
 			if(!ScenariosPortug.Contains(arquivoPortug)){
-				StartCoroutine(ExecutarVideo(LC.Files_Interno[(int)LC.Linguas.en,12]));
+				StartCoroutine(ExecutarVideo(LC.Files_Interno[1,12]));
 			}
 			else{
 				StartCoroutine (ExecutarVideo (LC.Files_Interno [(int)LC.ling, 12]));
